@@ -1,0 +1,15 @@
+namespace SelsaRen.Build.Core
+{
+	/// <summary>
+	/// ProgressStage enum 
+	/// </summary>
+	internal enum ProgressStage
+	{
+		RetrievingFromSc,
+		Reloading,
+		Parsing,
+		InvestigatingDependencies,
+		GenerationSolution,
+		CompilationSolution
+	}
+}

@@ -1,0 +1,10 @@
+namespace SelsaRen.Build.Core.Enums
+{
+    public enum DataSourceType
+    {
+        ScriptFile,
+        ScriptsFolder,
+        Snapshot,
+        SourceControl
+    }
+}

@@ -1,0 +1,10 @@
+namespace SelsaRen.Build.Core.Enums
+{
+    public enum DatabaseCreation
+    {
+        ScriptsFolder,
+        SourceControl,
+        CustomScript,
+        FromApplication
+    }
+}

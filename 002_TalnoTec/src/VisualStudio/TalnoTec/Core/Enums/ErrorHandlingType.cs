@@ -1,0 +1,9 @@
+namespace SelsaRen.Build.Core.Enums
+{
+    public enum ErrorHandlingType
+    {
+        Abort,
+        Ignore,
+        Ask
+    }
+}

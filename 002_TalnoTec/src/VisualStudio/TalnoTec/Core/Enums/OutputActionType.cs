@@ -1,0 +1,8 @@
+namespace SelsaRen.Build.Core.Enums
+{
+    public enum OutputActionType
+    {
+        Create,
+        CreateAndExecute
+    }
+}

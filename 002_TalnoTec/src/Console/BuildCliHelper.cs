@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Data.SqlClient;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using SelsaRen.Build.Core;

@@ -3,7 +3,7 @@ using SelsaRen.Build.UI;
 using SelsaRen.Build.UI.Forms;
 using System;
 using System.Collections.Generic;
-using Microsoft.Data.SqlClient;
+using System.Data.SqlClient;
 using SelsaRen.Common.Cli;
 using SelsaRen.Common.ReactiveTelemetry;
 

@@ -1,7 +1,7 @@
 using SelsaRen.Activation;
 using SelsaRen.Activation.UI;
 using SelsaRen.Build.Properties;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.Metro;
 using SelsaRen.Common.Misc;
 using SelsaRen.Common.UI.Forms;

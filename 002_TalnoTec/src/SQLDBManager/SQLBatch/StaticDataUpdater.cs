@@ -7,7 +7,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.Misc;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Build.Console;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Controls;
 

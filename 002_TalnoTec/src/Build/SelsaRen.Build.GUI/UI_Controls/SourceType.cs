@@ -5,7 +5,7 @@ using SelsaRen.Common.UI.Controls;
 using SelsaRen.Common.UI.Forms;
 using SelsaRen.Build.UI.Forms;
 using SelsaRen.Common.Extensions;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.Misc;
 using SelsaRen.Common.SC;
 using SelsaRen.Common.Scripting;

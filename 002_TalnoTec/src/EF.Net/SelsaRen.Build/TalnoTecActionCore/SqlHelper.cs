@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.Properties;
 using SelsaRen.Common.Extensions.CommonTypes;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Build.UI.Forms;
 

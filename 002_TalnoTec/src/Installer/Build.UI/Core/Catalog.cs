@@ -1,6 +1,6 @@
 using SelsaRen.Common.Db;
 using SelsaRen.Common.Dependency;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.MsSQL.Db;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.UI.Forms;

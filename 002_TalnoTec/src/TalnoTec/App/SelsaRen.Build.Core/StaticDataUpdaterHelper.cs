@@ -1,11 +1,11 @@
 using SelsaRen.SourceControl.StaticData;
 using System;
 using System.Collections.Generic;
-using Microsoft.Data.SqlClient;
+using System.Data.SqlClient;
 using System.Security.Policy;
 using SelsaRen.Common.Scripting;
 using System.IO;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using System.Linq;
 using System.Text;
 using SelsaRen.Common.SourceControl.Interfaces;

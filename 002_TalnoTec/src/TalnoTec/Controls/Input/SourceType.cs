@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.MsSQL.Db;
 using SelsaRen.Common.SourceControl.Helpers;
 using SelsaRen.Common.SourceControl.UI.Forms;

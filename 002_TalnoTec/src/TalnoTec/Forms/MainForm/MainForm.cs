@@ -27,7 +27,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using Microsoft.Data.SqlClient;
+using System.Data.SqlClient;
 using System.Linq;
 
 #pragma warning disable 168

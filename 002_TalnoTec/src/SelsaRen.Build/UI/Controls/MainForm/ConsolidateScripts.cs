@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SelsaRen.Common.Logging;
+using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.ReactiveTelemetry;
 using SelsaRen.Common.UI.Forms;
 using SelsaRen.Build.UI.Forms;

@@ -2,7 +2,7 @@ namespace SelsaRen.Build.Core.Datasources
 {
   using System.Windows.Forms;
 
-  using SelsaRen.Common.Logging;
+  using SelsaRen.Common.Updater.Logging;
   using SelsaRen.Common.SC;
   using SelsaRen.Common.Scripting;
   using SelsaRen.Common.ScriptMetadata;

@@ -114,6 +114,12 @@ namespace DevExpress.XtraRichEdit
         public RichEditControlOptions Options { get; } = new RichEditControlOptions();
         public RichEditViews Views { get; } = new RichEditViews();
 
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            Document.OnTextChanged();
+            base.OnTextChanged(e);
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter && !AcceptsReturn)

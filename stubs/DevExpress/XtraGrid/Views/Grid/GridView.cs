@@ -483,7 +483,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (CheckBoxes)
                 {
                     int width = OptionsSelection.CheckBoxSelectorColumnWidth > 0 ? OptionsSelection.CheckBoxSelectorColumnWidth : 30;
-                    grid.Columns.Add(new DataGridViewCheckBoxColumn { Width = width, Resizable = DataGridViewTriState.False });
+                    grid.Columns.Add(new DataGridViewCheckBoxColumn
+                    {
+                        MinimumWidth = 2,
+                        Width = width,
+                        Resizable = DataGridViewTriState.False,
+                        AutoSizeMode = DataGridViewAutoSizeColumnMode.None
+                    });
                 }
 
                 var shown = Columns.Where(c => c.Visible && c.GroupIndex < 0).OrderBy(c => c.VisibleIndex).ToList();
@@ -492,8 +498,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                     grid.Columns.Add(new DataGridViewTextBoxColumn
                     {
                         HeaderText = column.Caption,
-                        Width = column.Width,
                         MinimumWidth = Math.Max(2, column.MinWidth),
+                        Width = Math.Max(Math.Max(2, column.MinWidth), column.Width),
                         SortMode = DataGridViewColumnSortMode.NotSortable,
                         Tag = column
                     });

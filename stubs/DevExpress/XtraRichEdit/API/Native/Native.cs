@@ -1,6 +1,7 @@
 // Stands in for DevExpress WinForms (DevExpress.XtraRichEdit.API.Native): the document of a rich edit control, whose
 // ranges of characters can be coloured.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -66,15 +67,25 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal DocumentRange Range { get; }
     }
 
-    /// <summary>The text of a RichTextBox seen as a document.</summary>
+    /// <summary>The text of a RichTextBox seen as a document. Colours given before the box shows (which Mono drops when
+    /// it shows) are given again each time it shows; another text clears them.</summary>
     public class Document
     {
         private readonly RichTextBox m_box;
+        private readonly List<CharacterProperties> m_coloured = new List<CharacterProperties>();
+        private string m_colouredText;
 
         internal Document(RichTextBox box)
         {
             m_box = box;
             DefaultCharacterProperties = new CharacterProperties(null, SetDefaultFont);
+            box.VisibleChanged += (sender, e) =>
+            {
+                if (box.Visible)
+                {
+                    m_coloured.ForEach(Colour);
+                }
+            };
         }
 
         public CharacterProperties DefaultCharacterProperties { get; }
@@ -102,16 +113,12 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public void EndUpdateCharacters(CharacterProperties properties)
         {
-            if (properties.ForeColor == null)
+            if (properties.ForeColor != null)
             {
-                return;
+                m_coloured.Add(properties);
+                m_colouredText = m_box.Text;
+                Colour(properties);
             }
-
-            int start = m_box.SelectionStart;
-            int length = m_box.SelectionLength;
-            m_box.Select(properties.Range.Start.ToInt, properties.Range.Length);
-            m_box.SelectionColor = properties.ForeColor.Value;
-            m_box.Select(start, length);
         }
 
         public void SetPageBackground(Color color, bool applyToDocument)
@@ -119,9 +126,30 @@ namespace DevExpress.XtraRichEdit.API.Native
             m_box.BackColor = color;
         }
 
+        internal void OnTextChanged()
+        {
+            if (m_box.Text != m_colouredText)
+            {
+                m_coloured.Clear();
+            }
+        }
+
+        private void Colour(CharacterProperties properties)
+        {
+            int start = m_box.SelectionStart;
+            int length = m_box.SelectionLength;
+            m_box.Select(properties.Range.Start.ToInt, properties.Range.Length);
+            m_box.SelectionColor = properties.ForeColor.Value;
+            m_box.Select(start, length);
+        }
+
         private void SetDefaultFont(CharacterProperties properties)
         {
-            m_box.Font = new Font(properties.FontName ?? m_box.Font.Name, properties.FontSize ?? m_box.Font.Size);
+            var font = new Font(properties.FontName ?? m_box.Font.Name, properties.FontSize ?? m_box.Font.Size);
+            if (!font.Equals(m_box.Font))
+            {
+                m_box.Font = font;
+            }
         }
     }
 }

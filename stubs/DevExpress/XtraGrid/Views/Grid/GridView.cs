@@ -307,12 +307,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
             var grid = m_gridControl.Grid;
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
-            grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
             foreach (DataGridViewColumn gridColumn in grid.Columns)
             {
-                if (gridColumn.Tag is GridColumn column && (column.ColumnEdit as RepositoryItemTextEdit)?.ContextImage != null)
+                if (gridColumn.Tag is GridColumn column)
                 {
-                    gridColumn.Width += 20;
+                    grid.AutoResizeColumn(gridColumn.Index, DataGridViewAutoSizeColumnMode.AllCells);
+                    if ((column.ColumnEdit as RepositoryItemTextEdit)?.ContextImage != null)
+                    {
+                        gridColumn.Width += 20;
+                    }
                 }
             }
 

@@ -268,7 +268,7 @@ namespace SelsaRen.Build.Core
         public bool OutputSaveScriptCopy { get; set; }
 
         [Options("PackDatabaseCompatibility")]
-        public Enums.DatabaseCompatibilityLevel PackDatabaseCompatibility { get; set; }
+        public Enums.DatabaseCompatibilityLevel PackDatabaseCompatibility { get; set; } = Enums.DatabaseCompatibilityLevel.SQL2019;
 
         [Options("PackDetectDatabasePropertiesFromSource")]
         public bool PackDetectDatabasePropertiesFromSource { get; set; }

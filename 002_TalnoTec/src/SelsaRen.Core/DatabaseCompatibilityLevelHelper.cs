@@ -63,7 +63,7 @@ namespace SelsaRen.Build.Core.Enums
         /// </summary>
         /// <param name="level">Level</param>
         /// <returns>Native compatibility level</returns>
-        public static SelsaRen.Common.Scripting.ScriptCompatibilityLevel ToNativeLevel(DatabaseCompatibilityLevel level)
+        public static SelsaRen.Common.Scripting.ScriptCompatibilityLevel ToNativeLevel(this DatabaseCompatibilityLevel level)
         {
             if (level == DatabaseCompatibilityLevel.SQL2005)
             {

@@ -171,7 +171,7 @@ namespace SelsaRen.Build.UI
 			{
 				GenerationOutputCsharp();
 			}
-			else if (Catalog.Project.Options.OutputType == OutputType.ExecutableInstaller)
+			else if (Catalog.Project.Options.OutputType == OutputType.NETExecutable)
 			{
 				GenerationOutputNetExecutable();
 			}
@@ -263,7 +263,7 @@ namespace SelsaRen.Build.UI
 		public static void OpenProject(BuildProject project)
 		{
 			MainForm.Instance.Project = project;
-			if (project.ProjectType == ProjectType.Unknown || project.ProjectType == ProjectType.UpdateDatabase)
+			if (project.ProjectType != ProjectType.PackageScripts)
 			{
 				if (BuildProcessor.IsConsole)
 				{

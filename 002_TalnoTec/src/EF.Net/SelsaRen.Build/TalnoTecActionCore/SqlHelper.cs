@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.Properties;
-using SelsaRen.Common.Extensions.CommonTypes;
 using SelsaRen.Common.Updater.Logging;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Build.UI.Forms;

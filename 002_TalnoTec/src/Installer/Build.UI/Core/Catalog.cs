@@ -260,7 +260,7 @@ namespace SelsaRen.Build.Core
 
             ApplyScripterOptions();
 
-            if (Project.ProjectType == ProjectType.Build || Project.ProjectType == ProjectType.UpdateDatabase)
+            if (Project.ProjectType == ProjectType.BuildDatabase || Project.ProjectType == ProjectType.UpdateDatabase)
             {
                 switch (Project.Options.SourceType)
                 {

@@ -5,6 +5,7 @@ using SelsaRen.Build.UI.Forms;
 
 namespace SelsaRen.Build.UI.Controls.BatchOptions
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     public partial class ExeOptions : XtraUserControl
     {
 

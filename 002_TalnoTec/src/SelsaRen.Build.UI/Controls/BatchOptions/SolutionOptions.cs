@@ -5,6 +5,7 @@ using System;
 
 namespace SelsaRen.Build.UI.Controls.BatchOptions
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     public partial class SolutionOptions : XtraUserControl
     {
         public SolutionOptions()

@@ -17,6 +17,7 @@ using DevExpress.XtraTreeList.ViewInfo;
 
 namespace SelsaRen.Build.UI.Controls.Input
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     public partial class Dependencies: XtraUserControl
     {
         public Dependencies()

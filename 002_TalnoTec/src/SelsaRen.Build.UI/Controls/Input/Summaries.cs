@@ -16,6 +16,7 @@ using System.Drawing;
 
 namespace SelsaRen.Build.UI.Controls.Input
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     /// <summary>
     /// A user control responsible for displaying generated summaries
     /// </summary>

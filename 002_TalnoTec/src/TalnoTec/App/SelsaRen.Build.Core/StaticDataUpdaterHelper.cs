@@ -53,7 +53,7 @@ namespace SelsaRen.Build.Core
             {
                 if (!IsSqlScript(metadata))
                 {
-                    StaticDataUpdater insertHelper = new StaticDataUpdater(metadata);
+                    var insertHelper = new SelsaRen.SourceControl.StaticData.StaticDataUpdater(metadata);
                     insertHelper.Logging += new LogMessageHandler(Updater_Logging);
                     insertHelper.InitializeProgressStep("Insert static data");
                     insertHelper.UpdateStaticData(connectionString, new StaticDataProgress());

@@ -24,6 +24,7 @@ using System.IO;
 
 namespace SelsaRen.Build.UI.Controls.Input
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     public class SourceType : DevExpress.XtraEditors.XtraUserControl
     {
         #region Public members

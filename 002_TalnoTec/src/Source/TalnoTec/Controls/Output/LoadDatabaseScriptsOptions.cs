@@ -11,6 +11,7 @@ using SelsaRen.Build.UI.Forms;
 
 namespace SelsaRen.Build.UI.Controls.Output
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     public partial class LoadDatabaseScriptOptions : DevExpress.XtraEditors.XtraUserControl
     {
         private DatabaseOptions databaseOptions;

@@ -17,6 +17,7 @@ using static SelsaRen.Build.UI.Forms.MainForm;
 
 namespace SelsaRen.Build.UI.Controls.Input
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     /// <summary>
     /// List of scripts to include
     /// </summary>

@@ -19,6 +19,7 @@ using DevExpress.XtraRichEdit.API.Native;
 
 namespace SelsaRen.Build.UI.Controls.Output
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     /// <summary>
     /// Package information options: author, company, legal text, comments
     /// and a package name template built from placeholders.

@@ -24,6 +24,7 @@ using SelsaRen.Common.ReactiveTelemetry;
 
 namespace SelsaRen.Build.UI.Controls.Input
 {
+    using MainForm = SelsaRen.Build.UI.Forms.MainForm;
     /// <summary>
     /// Objects selection tab
     /// </summary>

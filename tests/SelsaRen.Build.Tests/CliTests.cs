@@ -8,6 +8,9 @@ using Xunit;
 
 namespace SelsaRen.Build.Tests
 {
+    using Console = System.Console;
+
+    [Collection("Console")]
     public class CliTests
     {
         enum Recovery { Simple, Full, BulkLogged }

@@ -375,7 +375,7 @@ namespace SelsaRen.Build.Core
                         tw.WriteLine();
                         tw.WriteLine("USE [{0}]", Project.Options.PackDatabaseName);
 
-                        if (Project.ProjectType == ProjectType.UpdateDatabase)
+                        if (Project.ProjectType == ProjectType.UpdateDatabase && Project.Options.PackCollate != "{server default}")
                         {
                             tw.WriteLine("GO");
                             tw.WriteLine("ALTER DATABASE [{0}] COLLATE {1}", Project.Options.PackDatabaseName, Project.Options.PackCollate);

@@ -10,7 +10,6 @@ namespace SelsaRen.Build.Tests
 {
     using Console = System.Console;
 
-    [Collection("Console")]
     public class CliTests
     {
         enum Recovery { Simple, Full, BulkLogged }

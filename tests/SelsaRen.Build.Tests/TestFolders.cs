@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// Windows Forms tests crash or hang libgdiplus when run in parallel
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SelsaRen.Build.Tests
 {
     static class TestFolders

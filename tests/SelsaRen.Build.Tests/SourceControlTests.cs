@@ -12,6 +12,8 @@ using Xunit;
 
 namespace SelsaRen.Build.Tests
 {
+    // The dialog test must not run beside the Updater's form: Mono's Windows Forms hangs with two message loops at once
+    [Collection("Logger")]
     public class SourceControlTests
     {
         // A bare repository made from "seed", and "checkout", a clone of it: the CLI driver's repository

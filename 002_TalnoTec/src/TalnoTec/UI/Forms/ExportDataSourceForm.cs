@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using SelsaRen.Build.Core;
 using SelsaRen.Common.Misc;
 using SelsaRen.Common.Scripting;
-using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Classes;
 using SelsaRen.Common.UI.Forms;
 

@@ -7,9 +7,7 @@ using SelsaRen.Build.Core;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.Properties;
 using SelsaRen.Common.SC;
-using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Classes;
-using SelsaRen.Common.UI.Forms;
 
 namespace SelsaRen.Build.UI.Forms
 {

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.Properties;
 using SelsaRen.Build.UI.Controls.BatchOptions;
-using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Classes;
 using SelsaRen.Common.UI.Forms;
 
@@ -84,6 +83,15 @@ namespace SelsaRen.Build.UI.Controls.Output
         }
 
         /// <summary>
+        /// Tells whether the script is written to the file shown: a T-SQL script not opened in the editor, a copy
+        /// of the database script
+        /// </summary>
+        private bool WritesFile
+        {
+            get { return Project.Options.OutputType == OutputType.TSQL ? !ceOpenInEditor.Checked : ceSaveCopy.Checked; }
+        }
+
+        /// <summary>
         /// Gets the folder of the script file
         /// </summary>
         private string FileFolder
@@ -126,8 +134,7 @@ namespace SelsaRen.Build.UI.Controls.Output
                 case OutputType.TSQL:
                 case OutputType.Database:
                     bool isTSQL = Project.Options.OutputType == OutputType.TSQL;
-                    bool writesFile = isTSQL ? !ceOpenInEditor.Checked : ceSaveCopy.Checked;
-                    if (writesFile && !Directory.Exists(FileFolder))
+                    if (WritesFile && !Directory.Exists(FileFolder))
                     {
                         if (!silentMode)
                         {
@@ -157,7 +164,7 @@ namespace SelsaRen.Build.UI.Controls.Output
 
         private void UpdateEnabled()
         {
-            beFile.Enabled = Project.Options.OutputType == OutputType.TSQL ? !ceOpenInEditor.Checked : ceSaveCopy.Checked;
+            beFile.Enabled = WritesFile;
         }
 
         #endregion

@@ -48,7 +48,7 @@ namespace SelsaRen.Build.UI.Forms
         /// </summary>
         /// <param name="scripting">Loaded data source</param>
         /// <param name="folder">Folder to write to</param>
-        internal static void ExportScripts(Scripting scripting, string folder)
+        public static void ExportScripts(Scripting scripting, string folder)
         {
             foreach (SqlObject obj in scripting.Objects)
             {

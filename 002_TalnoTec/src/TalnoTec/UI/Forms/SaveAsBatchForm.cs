@@ -50,7 +50,7 @@ namespace SelsaRen.Build.UI.Forms
         /// <param name="project">The project</param>
         /// <param name="exePath">Path of SelsaRen.Build.exe</param>
         /// <returns>Command line</returns>
-        internal static string GetCommandLine(BuildProject project, string exePath)
+        public static string GetCommandLine(BuildProject project, string exePath)
         {
             ProjectOptions options = project.Options;
             List<string> args = new List<string> { Quote(exePath) };

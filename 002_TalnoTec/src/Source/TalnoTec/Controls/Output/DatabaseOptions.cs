@@ -88,7 +88,7 @@ namespace SelsaRen.Build.UI.Controls.Output
         /// </summary>
         /// <param name="name">Database name</param>
         /// <returns>True if the name is valid</returns>
-        internal static bool IsValidDatabaseName(string name)
+        public static bool IsValidDatabaseName(string name)
         {
             return !string.IsNullOrWhiteSpace(name) && name.Length <= MAX_NAME_LENGTH && name.IndexOfAny(s_invalidNameChars) < 0;
         }

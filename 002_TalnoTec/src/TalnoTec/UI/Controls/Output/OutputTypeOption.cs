@@ -119,7 +119,9 @@ namespace SelsaRen.Build.UI.Controls.Output
             this.Name = "OutputTypeOption";
             this.Size = new System.Drawing.Size(440, 365);
             this.tlpMain.ResumeLayout(false);
+            this.tlpMain.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion

@@ -97,11 +97,11 @@ namespace SelsaRen.Build.UI.Forms
                     break;
                 case OutputType.CSProject:
                     args.Add("/ot:cs");
-                    AddSwitch(args, "on", options.NetName);
+                    AddSwitch(args, "on", PackagePath(options, options.NetName, ".sln"));
                     break;
                 case OutputType.NETExecutable:
                     args.Add("/ot:ei");
-                    AddSwitch(args, "on", options.NetExeName);
+                    AddSwitch(args, "on", PackagePath(options, options.NetExeName, ".exe"));
                     break;
                 default:
                     args.Add("/ot:db");
@@ -135,6 +135,14 @@ namespace SelsaRen.Build.UI.Forms
             }
 
             return string.Join(" ", args);
+        }
+
+        /// <summary>
+        /// Gets the path chosen for the solution or installer, or else one named after the database in the output folder
+        /// </summary>
+        private static string PackagePath(ProjectOptions options, string chosen, string extension)
+        {
+            return string.IsNullOrEmpty(chosen) ? Path.Combine(GuiOptions.Instance.OutputFolder, options.PackDatabaseName + extension) : chosen;
         }
 
         private static void AddSourceControlSwitches(List<string> args, ScConnectionInfo connection)

@@ -32,6 +32,7 @@ namespace SelsaRen.Build.Tests
         {
             object main = typeof(MainForm).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             BuildProject project = (BuildProject)typeof(MainForm).GetProperty("Project", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            project.ProjectType = ProjectType.Unknown; // no wizard to move on: a command line run in this process may have left its project
             using (Form form = new Form())
             {
                 OutputTypeOption page = new OutputTypeOption();

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace SelsaRen.Build.Tests
+{
+    public class StartupTests
+    {
+        static int Main(out string output, params string[] args)
+        {
+            TextWriter oldOut = System.Console.Out, oldError = System.Console.Error;
+            var writer = new StringWriter();
+            System.Console.SetOut(writer);
+            System.Console.SetError(writer);
+            try
+            {
+                return Startup.Main(args);
+            }
+            finally
+            {
+                System.Console.SetOut(oldOut);
+                System.Console.SetError(oldError);
+                output = writer.ToString();
+            }
+        }
+
+        [Fact]
+        public void Help_ListsTheSwitches()
+        {
+            Assert.Equal(0, Main(out string output, "/?"));
+            Assert.Contains("/pr, /project", output);
+            Assert.Contains("/st, /source_type", output);
+            Assert.Contains("/ot, /output_type", output);
+        }
+
+        [Fact]
+        public void MissingProjectFile_FailsWithItsMessage()
+        {
+            string project = Path.Combine(TestFolders.Create(), "missing.axbd");
+
+            Assert.NotEqual(0, Main(out string output, "/pr:" + project));
+            Assert.Contains("Project file " + project + " not found", output);
+        }
+
+        [Fact]
+        public void ScriptsFolder_BuildsTSqlScriptInDependencyOrder()
+        {
+            string folder = TestFolders.Create();
+            File.WriteAllText(Path.Combine(folder, "a.sql"), "CREATE PROCEDURE dbo.GetOrders AS SELECT Name FROM dbo.CustomerOrders\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "b.sql"), "CREATE VIEW dbo.CustomerOrders AS SELECT c.Name FROM dbo.Customer c JOIN dbo.Orders o ON o.CustomerId = c.Id\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "c.sql"), "CREATE TABLE dbo.Orders (Id int PRIMARY KEY, CustomerId int CONSTRAINT FK_Orders_Customer REFERENCES dbo.Customer(Id))\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "d.sql"), "CREATE TABLE dbo.Customer (Id int PRIMARY KEY, Name nvarchar(50))\r\nGO\r\n");
+            string script = Path.Combine(folder, "out", "build.sql");
+
+            Assert.Equal(0, Main(out _, "/st:sf", "/sn:" + folder, "/ot:sql", "/on:" + script, "/cl:SQL2019", "/d:Sales"));
+
+            string text = File.ReadAllText(script);
+            int[] positions = Array.ConvertAll(new[] { "DESCRIPTION:", "CREATE DATABASE \"Sales\"", "USE [Sales]", "CREATE TABLE dbo.Customer",
+                "CREATE TABLE dbo.Orders", "CREATE VIEW dbo.CustomerOrders", "CREATE PROCEDURE dbo.GetOrders", "FOREIGN KEY" }, text.IndexOf);
+            Assert.DoesNotContain(-1, positions);
+            Assert.Equal(positions, positions.OrderBy(p => p));
+        }
+    }
+}

@@ -8,6 +8,8 @@ using Xunit;
 
 namespace SelsaRen.Build.Tests
 {
+    using Console = System.Console;
+
     public class CliTests
     {
         enum Recovery { Simple, Full, BulkLogged }

@@ -7,6 +7,7 @@ using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.Properties;
 using SelsaRen.Build.UI.Forms;
 using SelsaRen.Common.UI.Forms;
+using ProgressBarForm = SelsaRen.Common.UI.Forms.ProgressForm;
 
 namespace SelsaRen.Build.UI
 {

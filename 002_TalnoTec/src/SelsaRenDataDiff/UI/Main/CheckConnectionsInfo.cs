@@ -3,6 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 using SelsaRen.Build.Core;
 using SelsaRen.Common.UI.Forms;
+using ProgressBarForm = SelsaRen.Common.UI.Forms.ProgressForm;
 
 namespace SelsaRen.Build.UI
 {

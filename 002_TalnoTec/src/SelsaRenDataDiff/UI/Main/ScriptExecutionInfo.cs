@@ -6,6 +6,7 @@ using SelsaRen.Build.Core;
 using SelsaRen.Build.UI.Forms;
 using SelsaRen.Common.Db;
 using SelsaRen.Common.UI.Forms;
+using ProgressBarForm = SelsaRen.Common.UI.Forms.ProgressForm;
 
 namespace SelsaRen.Build.UI
 {

@@ -13,7 +13,11 @@ namespace SelsaRen.Build.UI.Progress
     {
         private readonly DataSourceType m_sourceType;
 
-        internal ReloadingProgressInfo(DataSourceType sourceType) : base(MainForm.Instance.Catalog)
+        internal ReloadingProgressInfo(DataSourceType sourceType) : this(MainForm.Instance.Catalog, sourceType)
+        {
+        }
+
+        internal ReloadingProgressInfo(Catalog catalog, DataSourceType sourceType) : base(catalog)
         {
             m_sourceType = sourceType;
         }

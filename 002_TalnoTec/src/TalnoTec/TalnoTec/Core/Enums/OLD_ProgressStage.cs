@@ -10,6 +10,11 @@ namespace SelsaRen.Build.Core
 		Parsing,
 		InvestigatingDependencies,
 		GenerationSolution,
-		CompilationSolution
+		CompilationSolution,
+		GenerationScript,
+		CheckingConnection,
+		ExecutionScript,
+		InsertingStaticData,
+		Undefined
 	}
 }

@@ -1,5 +1,6 @@
-// Stand-in for the maker's update server (SelsaRen.Updater): the server has no update, so the checks
-// install nothing and let the program go on; each check is written to the log.
+// Stand-in for the maker's update server (SelsaRen.Updater, and SelsaRen.Common.Util.AutoUpdater where the older
+// screens look for it): the server has no update, so the checks install nothing and let the program go on; each check
+// is written to the log.
 using System.Windows.Forms;
 using SelsaRen.Activation;
 using SelsaRen.Common.Misc;
@@ -21,10 +22,14 @@ namespace SelsaRen.Updater
         /// <returns>True when an update is being installed and the program must close; never, as there is no update</returns>
         public static bool CheckForUpdatesAndRenewalAtStartup(Form owner, object options, ActivationManager manager)
         {
-            AutoUpdater.CheckForUpdates(owner);
+            Common.Util.AutoUpdater.CheckForUpdates(owner);
             return false;
         }
     }
+}
+
+namespace SelsaRen.Common.Util
+{
 
     /// <summary>
     /// Update check asked for by the user

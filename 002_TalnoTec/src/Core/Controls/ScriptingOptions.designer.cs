@@ -5,6 +5,7 @@ using SelsaRen.Build.UI.Forms;
 using SelsaRen.Common.UI.Controls;
 using SelsaRen.Common.UI.Forms;
 using SelsaRen.Common.UI.UserSecuritySetup;
+using CheckBox = SelsaRen.Common.UI.UserSecuritySetup.CheckBox;
 using Janus.Windows.EditControls;
 using System;
 using System.ComponentModel;
@@ -59,7 +60,7 @@ namespace SelsaRen.Build.UI.Controls
         Func<OutputType, ProjectOptions,  BuildProject, bool> m_compatibilityCheck = (type,  options,  project) =>
         {
 
-            if (project.ProjectType == ProjectType.Database)
+            if (project.ProjectType == ProjectType.BuildDatabase)
             {
                 switch (type)
                 {
@@ -103,7 +104,7 @@ namespace SelsaRen.Build.UI.Controls
         /// </summary>
         private void InitializeScriptingOptions(Func<OutputType, ProjectOptions, BuildProject, bool> condition)
         {
-            m_project = MainForm.Instance.Project;
+            m_project = Forms.MainForm.Instance.Project;
             if (m_project != null)
             {
                 chkScriptUse.CheckBoxControl.CheckedChanged += CheckBoxControl_CheckedChanged;

@@ -10,6 +10,17 @@ namespace SelsaRen.Common.Misc
     public static class StrUtils
     {
         /// <summary>
+        /// Gets the folder part of a path, with its closing separator
+        /// </summary>
+        /// <param name="path">Path of a file or folder</param>
+        /// <returns>The path up to its last separator, empty when it has none</returns>
+        public static string ExtractFilePath(string path)
+        {
+            int separator = path.LastIndexOfAny(new[] { '\\', '/' });
+            return separator < 0 ? string.Empty : path.Substring(0, separator + 1);
+        }
+
+        /// <summary>
         /// Escapes text for an XML attribute or element: &amp; &lt; &gt; &quot; &apos;
         /// </summary>
         /// <param name="text">Text to escape</param>

@@ -72,16 +72,25 @@ namespace SelsaRen.Common.UI
             return theme != null && s_themes.ContainsKey(theme) ? theme : DEFAULT_THEME;
         }
 
-        private static void ApplyToOpenForms()
+        /// <summary>
+        /// Gives a window the colours of the current theme
+        /// </summary>
+        /// <param name="form">Window</param>
+        public static void ApplyTheme(Form form)
         {
             Color[] colors = s_themes[s_current];
+            if (form.BackColor != colors[0] || form.ForeColor != colors[1])
+            {
+                form.BackColor = colors[0];
+                form.ForeColor = colors[1];
+            }
+        }
+
+        private static void ApplyToOpenForms()
+        {
             foreach (Form form in Application.OpenForms)
             {
-                if (form.BackColor != colors[0] || form.ForeColor != colors[1])
-                {
-                    form.BackColor = colors[0];
-                    form.ForeColor = colors[1];
-                }
+                ApplyTheme(form);
             }
         }
 

@@ -15,7 +15,7 @@ namespace SelsaRen.Common.MsSQL.Db
     /// <summary>
     /// A connection to SQL Server that runs statements and script files and collects the server's messages
     /// </summary>
-    public class MsSQLConnection
+    public class MsSQLConnection : Database
     {
         #region Fields
 
@@ -58,11 +58,6 @@ namespace SelsaRen.Common.MsSQL.Db
         /// Gets the messages and errors the server returned
         /// </summary>
         public List<BaseServerMessage> SQLServerMessages { get; } = new List<BaseServerMessage>();
-
-        /// <summary>
-        /// Gets whether the server is an Azure SQL database
-        /// </summary>
-        public bool IsSQLAzure { get; private set; }
 
         /// <summary>
         /// Gets the major version of the server times ten, e.g. 150 for SQL Server 2019

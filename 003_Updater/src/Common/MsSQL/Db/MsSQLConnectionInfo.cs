@@ -1,5 +1,6 @@
 using System.Data.SqlClient;
 using SelsaRen.Common.Db;
+using SelsaRen.Common.MsSQL.UI.Controls;
 
 namespace SelsaRen.Common.MsSQL.Db
 {
@@ -127,6 +128,23 @@ namespace SelsaRen.Common.MsSQL.Db
             AuthenticationMethod = info.AuthenticationMethod;
             StoreEncryptedPassword = info.StoreEncryptedPassword;
             Pooling = info.Pooling;
+        }
+
+        /// <summary>
+        /// Takes the settings of another connection, of a connection control, or the server and database of another
+        /// database
+        /// </summary>
+        /// <param name="info">Connection to copy</param>
+        public void Clone(IDatabaseInfo info)
+        {
+            MsSQLConnectionInfo connection = info as MsSQLConnectionInfo ?? (info as MsSQLConnectionControl)?.Session;
+            if (connection != null)
+            {
+                CopyFrom(connection);
+                return;
+            }
+            ServerName = info.ServerName;
+            DatabaseName = info.DatabaseName;
         }
 
         #endregion

@@ -100,6 +100,60 @@ namespace SelsaRen.Common.UI.Forms
             return Show(owner, exception.GetFullMessage(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        /// <summary>
+        /// Shows a message without an owner window
+        /// </summary>
+        /// <param name="text">Message</param>
+        /// <param name="buttons">Buttons to show</param>
+        /// <param name="icon">Icon to show</param>
+        /// <returns>Button the user chose</returns>
+        public static DialogResult Message(string text, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return Show(null, text, buttons, icon);
+        }
+
+        /// <summary>
+        /// Asks a question without an owner window
+        /// </summary>
+        /// <param name="text">Question</param>
+        /// <param name="buttons">Possible answers</param>
+        /// <returns>Answer of the user</returns>
+        public static DialogResult Question(string text, MessageBoxButtons buttons)
+        {
+            return Question(null, text, buttons);
+        }
+
+        /// <summary>
+        /// Shows an information without an owner window
+        /// </summary>
+        /// <param name="text">Information</param>
+        /// <returns>Button the user chose</returns>
+        public static DialogResult Info(string text)
+        {
+            return Info(null, text);
+        }
+
+        /// <summary>
+        /// Shows a warning without an owner window
+        /// </summary>
+        /// <param name="text">Warning</param>
+        /// <param name="buttons">Buttons to show</param>
+        /// <returns>Button the user chose</returns>
+        public static DialogResult Warning(string text, MessageBoxButtons buttons)
+        {
+            return Warning(null, text, buttons);
+        }
+
+        /// <summary>
+        /// Shows the message of an error without an owner window
+        /// </summary>
+        /// <param name="exception">The error</param>
+        /// <returns>Button the user chose</returns>
+        public static DialogResult Exception(Exception exception)
+        {
+            return Exception(null, exception);
+        }
+
         #endregion
     }
 }

@@ -6,14 +6,12 @@ using System.Windows.Forms;
 using SelsaRen.Build.Core;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.Properties;
-using SelsaRen.Common.DBTasks;
 using SelsaRen.Common.Misc;
 using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Controls;
 using SelsaRen.Common.UI.Forms;
 using SelsaRen.Build.UI.Forms;
-using SelsaRen.Build.UI.Helpers;
-using SelsaRen.Common.UI.Helpers;
+using CheckBox = SelsaRen.Common.UI.UserSecuritySetup.CheckBox;
 
 #endregion
 
@@ -96,7 +94,7 @@ namespace SelsaRen.Build.UI.Controls
 
         public BuildProject Project
         {
-            get { return MainForm.Instance.Project; }
+            get { return Forms.MainForm.Instance.Project; }
         }
 
         private bool needReload = true;
@@ -200,7 +198,7 @@ namespace SelsaRen.Build.UI.Controls
 
                     Project.Options.OutputSaveScriptCopy = cbSaveScriptCopy.Checked;
                     if (Project.Options.OutputSaveScriptCopy)
-                        MainForm.Instance.Project.Options.OutputScript = txtSaveScriptCopyPath.Text;
+                        Forms.MainForm.Instance.Project.Options.OutputScript = txtSaveScriptCopyPath.Text;
 
                     break;
             }

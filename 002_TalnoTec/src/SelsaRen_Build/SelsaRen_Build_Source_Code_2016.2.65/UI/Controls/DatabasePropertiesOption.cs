@@ -51,7 +51,7 @@ namespace SelsaRen.Build.UI.Controls
         {
             get
             {
-                return MainForm.Instance.Project;
+                return Forms.MainForm.Instance.Project;
             }
         }
 
@@ -62,7 +62,7 @@ namespace SelsaRen.Build.UI.Controls
         {
             get
             {
-                return MainForm.Instance.Catalog;
+                return Forms.MainForm.Instance.Catalog;
             }
         }
 
@@ -104,7 +104,7 @@ namespace SelsaRen.Build.UI.Controls
             {
                 return;
             }
-            if (Project.ProjectType == ProjectType.CreateDatabase)
+            if (Project.ProjectType == ProjectType.BuildDatabase)
             {
                 axConnectToDB.IsServerOnly = true;
             }
@@ -147,10 +147,10 @@ namespace SelsaRen.Build.UI.Controls
             {
                 return;
             }
-            MainForm.Instance.Sess = new CurrentSession(axConnectToDB);
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(MainForm.Instance.Sess.ConnectionString);
-            MainForm.Instance.Connection = new SqlConnection(builder.ConnectionString);
-            MainForm.Instance.Project.Options.DatabaseConnection.Clone(axConnectToDB);
+            Forms.MainForm.Instance.Sess = new CurrentSession(axConnectToDB);
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Forms.MainForm.Instance.Sess.ConnectionString);
+            Forms.MainForm.Instance.Connection = new SqlConnection(builder.ConnectionString);
+            Forms.MainForm.Instance.Project.Options.DatabaseConnection.Clone(axConnectToDB);
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace SelsaRen.Build.UI.Controls
                         text1 = text1.Replace("create database", "");
                         text1 = text1.Replace("[", "");
                         text1 = text1.Replace("]", "");
-                        MainForm.Instance.Project.Options.PackDatabaseName = text1.Trim();
+                        Forms.MainForm.Instance.Project.Options.PackDatabaseName = text1.Trim();
                         return file;
                     }
                 }
@@ -222,7 +222,7 @@ namespace SelsaRen.Build.UI.Controls
 
         public void CloneDatabaseInfo()
         {
-            MainForm.Instance.Project.Options.DatabaseConnection.Clone(axConnectToDB);
+            Forms.MainForm.Instance.Project.Options.DatabaseConnection.Clone(axConnectToDB);
         }
 
         /// <summary>

@@ -54,6 +54,14 @@ namespace SelsaRen.Build.UI.Controls.Output
             return databaseOptions.SaveOptions();
         }
 
+        /// <summary>
+        /// Shows the project's database options again
+        /// </summary>
+        public void LoadDatabaseInfo()
+        {
+            databaseOptions.LoadOptions();
+        }
+
         public bool SaveWithoutNameCheck()
         {
             return databaseOptions.SaveWithoutNameCheck();

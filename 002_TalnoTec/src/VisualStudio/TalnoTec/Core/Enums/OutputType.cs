@@ -6,6 +6,7 @@ namespace SelsaRen.Build.Core.Enums
         NETExecutable = 0,
         CSProject = 1,
         TSQL = 2,
-        Database = 3
+        Database = 3,
+        NuGet = 4
     }
 }

@@ -175,6 +175,11 @@ namespace SelsaRen.Common.MsSQL.UI.Controls
         public bool MvoCheck { get; set; }
 
         /// <summary>
+        /// Gets or sets whether the connection of <see cref="Session"/> is pooled
+        /// </summary>
+        public bool Pooling { get; set; } = true;
+
+        /// <summary>
         /// Gets the connection as entered
         /// </summary>
         [Browsable(false)]
@@ -189,7 +194,7 @@ namespace SelsaRen.Common.MsSQL.UI.Controls
                     : SqlAuthenticationMethod.NotSpecified;
                 bool windows = authentication == WINDOWS_AUTHENTICATION;
                 return new MsSQLConnectionInfo(m_server.Text.Trim(), IsServerOnly ? string.Empty : m_database.Text.Trim(), windows,
-                    windows ? string.Empty : m_login.Text, windows ? string.Empty : m_password.Text, method, m_rememberPassword.Checked, true);
+                    windows ? string.Empty : m_login.Text, windows ? string.Empty : m_password.Text, method, m_rememberPassword.Checked, Pooling);
             }
         }
 
@@ -212,6 +217,7 @@ namespace SelsaRen.Common.MsSQL.UI.Controls
             m_password.Text = connection.Password;
             m_rememberPassword.Checked = connection.StoreEncryptedPassword;
             m_database.Text = connection.DatabaseName;
+            Pooling = connection.Pooling;
         }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace SelsaRen.Build.UI.Controls
         {
             get
             {
-                return MainForm.Instance.Project;
+                return Forms.MainForm.Instance.Project;
             }
         }
         /// <summary>

@@ -130,6 +130,11 @@ namespace SelsaRen.Build.UI
         public string PathToOptionalScripts { get; set; } = string.Empty;
 
         /// <summary>
+        /// Gets or sets how the older objects page groups the objects
+        /// </summary>
+        public GroupMode ObjectSelectionGrouping { get; set; }
+
+        /// <summary>
         /// Gets the recent projects
         /// </summary>
         public RecentProjectList RecentProjects { get; } = new RecentProjectList();

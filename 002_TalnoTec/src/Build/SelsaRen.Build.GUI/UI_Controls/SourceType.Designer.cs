@@ -18,7 +18,6 @@ using System.Windows.Forms;
 using SelsaRen.Common.Metro;
 using Janus.Windows.GridEX.EditControls;
 using SelsaRen.Common.SourceControl.UI.Forms.Search;
-using Localization.Common;
 
 namespace SelsaRen.Build.UI.Controls
 {

@@ -19,7 +19,6 @@ using System.Windows.Forms;
 using SelsaRen.Common.Metro;
 using Janus.Windows.GridEX.EditControls;
 using SelsaRen.Common.SourceControl.UI.Forms.Search;
-using Localization.Common;
 using System.IO;
 using System.Xml;
 
@@ -57,7 +56,7 @@ namespace SelsaRen.Build.UI.Controls
         {
             get
             {
-                return (MainForm.Instance.Project);
+                return (Forms.MainForm.Instance.Project);
             }
         }
 

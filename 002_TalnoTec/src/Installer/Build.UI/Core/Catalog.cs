@@ -31,7 +31,7 @@ namespace SelsaRen.Build.Core
         private bool m_scDdl;
         private bool m_showMessage = true;
 
-        private const string DB_EXISTS_STATEMENT = "if exists (SELECT * FROM master.sys.databases WHERE name = '{0}') SELECT 'true' ELSE SELECT 'false'";
+        internal const string DB_EXISTS_STATEMENT = "if exists (SELECT * FROM master.sys.databases WHERE name = '{0}') SELECT 'true' ELSE SELECT 'false'";
         internal List<CatalogObject> Objects { get; private set; } = new List<CatalogObject>();
 
         internal List<BaseServerMessage> SqlServerMessages { get; private set; } = new List<BaseServerMessage>();
@@ -54,6 +54,11 @@ namespace SelsaRen.Build.Core
         internal bool Loaded { get; set; }
 
         internal bool Parsed { get; set; }
+
+        /// <summary>
+        /// Gets the errors of parsing the source
+        /// </summary>
+        internal List<string> ParsingErrors => m_dataSource?.Errors ?? new List<string>();
 
         internal BuildProject Project { get; private set; }
 

@@ -16,12 +16,14 @@ using SelsaRen.Build.UI.Forms;
 using SelsaRen.Build.Properties;
 using SelsaRen.Common.ScriptMetadata;
 using SelsaRen.Common.Db;
-using SelsaRen.Common.Dependency.ServerParser;
+using static SelsaRen.Common.Dependency.ServerParser;
 using SelsaRen.Common.Dependency;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.Scripting.Data;
 using SelsaRen.Common.UI.Controls;
 using Janus.Windows.GridEX;
+using ProgressBarForm = SelsaRen.Common.UI.Forms.ProgressForm;
+using ErrorForm = SelsaRen.Build.UI.Forms.ResultsForm;
 
 namespace SelsaRen.Build.UI.Controls
 {

@@ -50,7 +50,7 @@ namespace SelsaRen.Build.UI.Controls
         {
             get
             {
-                return MainForm.Instance.Project;
+                return Forms.MainForm.Instance.Project;
             }
         }
 

@@ -2,9 +2,13 @@ namespace SelsaRen.Build.Core
 {
     #region Namespaces
 
+    using SelsaRen.Build.Properties;
     using SelsaRen.Common.Misc;
+    using SelsaRen.Common.UI.Classes;
+    using SelsaRen.Common.UI.Forms;
     using System;
     using System.IO;
+    using System.Windows.Forms;
     using System.Text;
     using System.Xml;
     using System.Xml.Schema;
@@ -378,6 +382,46 @@ namespace SelsaRen.Build.Core
             IsDirty = false;
             IsExists = true;
             FileSave?.Invoke(fullPath);
+        }
+
+        /// <summary>
+        /// Save project to its file; a project never saved asks for the file
+        /// </summary>
+        public void Save()
+        {
+            if (IsNew || string.IsNullOrEmpty(FileName))
+            {
+                SaveAs();
+            }
+            else
+            {
+                Save(FileName);
+            }
+        }
+
+        /// <summary>
+        /// Save project to a file the user chooses
+        /// </summary>
+        /// <returns>False if the user cancelled</returns>
+        public bool SaveAs()
+        {
+            string fileName = DialogHelper.ShowSaveFileDialog(null, "Save " + FileTypeName, Filter, Path.GetFileName(FileName),
+                IsNew ? ProjectFolder : Path.GetDirectoryName(FileName));
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return false;
+            }
+            Save(fileName);
+            return true;
+        }
+
+        /// <summary>
+        /// Asks whether to save the changes of the project
+        /// </summary>
+        /// <returns>Yes or No when the project has changes, as the user answers; Cancel to stay; No when it has none</returns>
+        public DialogResult PromptSaveChanges()
+        {
+            return IsDirty ? MetroMessage.Question(null, GuiStrings.DoYouWantToSaveProject, MessageBoxButtons.YesNoCancel) : DialogResult.No;
         }
 
         /// <summary>

@@ -543,6 +543,17 @@ namespace SelsaRen.Build.UI.Forms
             InitializeRecentProjects();
         }
 
+        /// <summary>
+        /// Puts a project file first in the recent projects
+        /// </summary>
+        /// <param name="fileName">Path of the project file</param>
+        internal void AddFileToRecent(string fileName)
+        {
+            GuiOptions.Instance.RecentProjects.Add(fileName);
+            pmRecentProjects.ItemLinks.Clear();
+            InitializeRecentProjects();
+        }
+
         private void OnNewProject(ProjectType type)
         {
             NewProject?.Invoke(this, new NewProjectEventArgs(type));

@@ -17,6 +17,11 @@ using Janus.Windows.UI.Tab;
 using UITabPage=Janus.Windows.UI.Tab.UITabPage;
 using SelsaRen.Build.UI.Controls.Input;
 using SelsaRen.Build.UI.Controls.Output;
+using ProgressBarForm = SelsaRen.Common.UI.Forms.ProgressForm;
+using SourceType = SelsaRen.Build.UI.Controls.SourceType;
+using ObjectsSelection = SelsaRen.Build.UI.Controls.ObjectsSelection;
+using OutputOptions = SelsaRen.Build.UI.Controls.OutputOptions;
+using OutputTypeOption = SelsaRen.Build.UI.Controls.OutputTypeOption;
 
 namespace SelsaRen.Build.UI.Forms
 {
@@ -188,13 +193,13 @@ namespace SelsaRen.Build.UI.Forms
 
         private void ShowHelp()
         {
-            if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.Build)
+            if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.BuildDatabase)
             {
                 if (Project.Options.OutputType == OutputType.CSProject)
                 {
                     ProductHelp.ShowHelp(HELP_BUILD_CS_PROJECT);
                 }
-                else if (Project.Options.OutputType == OutputType.Executable)
+                else if (Project.Options.OutputType == OutputType.NETExecutable)
                 {
                     ProductHelp.ShowHelp(HELP_BUILD_NET_APP);
                 }
@@ -213,7 +218,7 @@ namespace SelsaRen.Build.UI.Forms
                 {
                     ProductHelp.ShowHelp(HELP_UPDATE_CS_PROJECT);
                 }
-                else if (Project.Options.OutputType == OutputType.Executable)
+                else if (Project.Options.OutputType == OutputType.NETExecutable)
                 {
                     ProductHelp.ShowHelp(HELP_UPDATE_NET_APP);
                 }
@@ -239,7 +244,7 @@ namespace SelsaRen.Build.UI.Forms
             }
             else if (m_currentStep == Steps.SelectSource)
             {
-                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.Build)
+                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.BuildDatabase)
                 {
                     this.Text = GuiStrings.SelectInputSourceToBuildSQLServerDatabaseHeader;
                 }
@@ -288,7 +293,7 @@ namespace SelsaRen.Build.UI.Forms
 
             }else if(m_currentStep == Steps.StaticData)
             {
-                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.Build)
+                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.BuildDatabase)
                 {
                     staticData.LoadOptions();
                     tpStaticData.Selected = true;
@@ -300,7 +305,7 @@ namespace SelsaRen.Build.UI.Forms
             }
             else if (m_currentStep == Steps.OptionalScripts)
             {
-                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.Build)
+                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.BuildDatabase)
                 {
                     this.Text = GuiStrings.AddOptionalScriptsCreateDatabaseHeader;
                 }
@@ -471,7 +476,7 @@ namespace SelsaRen.Build.UI.Forms
                     }
                 }
 
-                if (!Project.Options.DropIfExists && Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.Build)
+                if (!Project.Options.DropIfExists && Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.BuildDatabase)
                 {
                     if (DatabaseHelper.CheckDatabaseName() == false)
                     {
@@ -515,7 +520,7 @@ namespace SelsaRen.Build.UI.Forms
             }
             else if (m_currentStep == Steps.Dependencies)
             {
-                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.Build && (Project.Options.OutputType == OutputType.Database || Project.Options.OutputType == OutputType.TSQL))
+                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.BuildDatabase && (Project.Options.OutputType == OutputType.Database || Project.Options.OutputType == OutputType.TSQL))
                 {
                     if (Project.Options.IncludeStaticData)
                         m_currentStep = Steps.StaticData;
@@ -629,7 +634,7 @@ namespace SelsaRen.Build.UI.Forms
             }
             else if (m_currentStep == Steps.OptionalScripts)
             {
-                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.Build && (Project.Options.OutputType == OutputType.Database || Project.Options.OutputType == OutputType.TSQL))
+                if (Project.ProjectType == SelsaRen.Build.Core.Enums.ProjectType.BuildDatabase && (Project.Options.OutputType == OutputType.Database || Project.Options.OutputType == OutputType.TSQL))
                 {
                     if (Project.Options.IncludeStaticData)
                         m_currentStep = Steps.StaticData;

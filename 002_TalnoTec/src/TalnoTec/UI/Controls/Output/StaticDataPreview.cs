@@ -66,6 +66,22 @@ namespace SelsaRen.Build.UI.Controls.Output
             }
         }
 
+        /// <summary>
+        /// Reads the static data of the project's source (the older wizard's name of <see cref="ApplyOptions"/>)
+        /// </summary>
+        public void LoadOptions()
+        {
+            ApplyOptions();
+        }
+
+        /// <summary>
+        /// Shows the static data tables (the older wizard's name of <see cref="UpdateStaticData"/>)
+        /// </summary>
+        public void refreshData()
+        {
+            UpdateStaticData();
+        }
+
         #endregion
 
         #region Designer

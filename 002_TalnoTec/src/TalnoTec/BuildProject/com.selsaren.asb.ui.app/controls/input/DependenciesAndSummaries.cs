@@ -41,6 +41,15 @@ namespace SelsaRen.Build.UI.Controls.Input
         }
 
         /// <summary>
+        /// Shows the dependencies and summaries of the main form's catalog, which the older wizard passes
+        /// </summary>
+        /// <param name="catalog">The main form's catalog</param>
+        internal void LoadOptions(SelsaRen.Build.Core.Catalog catalog)
+        {
+            Init();
+        }
+
+        /// <summary>
         /// Event triggered on tab navigation mouse down
         /// Used for canceling the page change on right-click
         /// </summary>>

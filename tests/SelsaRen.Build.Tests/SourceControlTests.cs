@@ -119,6 +119,39 @@ namespace SelsaRen.Build.Tests
             Assert.Equal("CREATE TABLE t (id int, name nvarchar(50))", Working("Tables/t.sql"));
         }
 
+        string[] CommandLine(string repository, string script) => new[] { "/st:sc", "/sct:cli", "/scr:" + repository,
+            "/scf:" + WorkingFolder, "/ot:sql", "/on:" + script, "/cl:SQL2019", "/d:Shop" };
+
+        [Fact]
+        public void CommandLine_BuildsScriptFromTheCheckoutAfterUpdatingIt()
+        {
+            string script = Path.Combine(m_root, "build.sql");
+            Commit(Seed, "view", ("Views/v.sql", "CREATE VIEW v AS SELECT id FROM t"));
+            Git(Seed, "push -q " + Bare + " HEAD");
+
+            Assert.Equal(0, StartupTests.Main(out string output, CommandLine(Checkout, script)));
+
+            Assert.Equal("CREATE TABLE t (id int)", Working("Tables/t.sql"));
+            string text = File.ReadAllText(script);
+            Assert.True(text.IndexOf("CREATE TABLE t") >= 0 && text.IndexOf("CREATE TABLE t") < text.IndexOf("CREATE VIEW v AS SELECT id"), output);
+
+            Commit(Seed, "procedure", ("Procedures/p.sql", "CREATE PROCEDURE p AS SELECT id FROM v"));
+            Git(Seed, "push -q " + Bare + " HEAD");
+            Assert.Equal(0, StartupTests.Main(out output, CommandLine(Checkout, script)));
+
+            Assert.Contains("CREATE PROCEDURE p AS SELECT id FROM v", File.ReadAllText(script));
+        }
+
+        [Fact]
+        public void CommandLine_RepositoryThatIsNoCheckout_FailsWithTheDriversError()
+        {
+            string folder = Path.Combine(m_root, "plain");
+            Directory.CreateDirectory(folder);
+
+            Assert.NotEqual(0, StartupTests.Main(out string output, CommandLine(folder, Path.Combine(m_root, "build.sql"))));
+            Assert.Contains("not a git repository", output);
+        }
+
         [Fact]
         public void CommittedChangeSetLandsAsACommitInTheCheckout()
         {

@@ -1,13 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using SelsaRen.Build.UI.Forms;
 using Xunit;
 
 namespace SelsaRen.Build.Tests
 {
     public class StartupTests
     {
-        static int Main(out string output, params string[] args)
+        internal static int Main(out string output, params string[] args)
         {
             TextWriter oldOut = System.Console.Out, oldError = System.Console.Error;
             var writer = new StringWriter();
@@ -22,6 +24,9 @@ namespace SelsaRen.Build.Tests
                 System.Console.SetOut(oldOut);
                 System.Console.SetError(oldError);
                 output = writer.ToString();
+                // A run is a process of its own: its error, kept on the main window, ends with it
+                var main = (MainForm)typeof(MainForm).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                main.SetError = false;
             }
         }
 
@@ -60,6 +65,30 @@ namespace SelsaRen.Build.Tests
                 "CREATE TABLE dbo.Orders", "CREATE VIEW dbo.CustomerOrders", "CREATE PROCEDURE dbo.GetOrders", "FOREIGN KEY" }, text.IndexOf);
             Assert.DoesNotContain(-1, positions);
             Assert.Equal(positions, positions.OrderBy(p => p));
+        }
+
+        [Fact]
+        public void StaticData_IsAppendedToTheScriptInDependencyOrderOnlyWithItsSwitch()
+        {
+            string folder = TestFolders.Create();
+            string staticData = Path.Combine(folder, "Tables", "StaticData");
+            Directory.CreateDirectory(staticData);
+            File.WriteAllText(Path.Combine(folder, "Tables", "Sales.sql"), "CREATE SCHEMA Sales\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "Tables", "Sales.Address.sql"), "CREATE TABLE Sales.Address (Id int PRIMARY KEY, CustomerId int REFERENCES Sales.Customer(Id))\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "Tables", "Sales.Customer.sql"), "CREATE TABLE Sales.Customer (Id int PRIMARY KEY, Name nvarchar(50))\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(staticData, "Sales.Address [Data].sql"), "INSERT INTO Sales.Address (Id, CustomerId) VALUES (10, 1)\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(staticData, "Sales.Customer [Data].sql"), "INSERT INTO Sales.Customer (Id, Name) VALUES (1, N'Ann')\r\nGO\r\n");
+            string script = Path.Combine(folder, "build.sql"), plain = Path.Combine(folder, "plain.sql");
+
+            Assert.Equal(0, Main(out _, "/st:sf", "/sn:" + folder, "/ot:sql", "/on:" + script, "/cl:SQL2019", "/d:Sales", "/isd"));
+            Assert.Equal(0, Main(out _, "/st:sf", "/sn:" + folder, "/ot:sql", "/on:" + plain, "/cl:SQL2019", "/d:Sales"));
+
+            string text = File.ReadAllText(script);
+            int[] positions = Array.ConvertAll(new[] { "CREATE TABLE Sales.Address", "FOREIGN KEY",
+                "INSERT INTO Sales.Customer", "INSERT INTO Sales.Address" }, text.IndexOf);
+            Assert.DoesNotContain(-1, positions);
+            Assert.Equal(positions, positions.OrderBy(p => p));
+            Assert.DoesNotContain("INSERT INTO", File.ReadAllText(plain));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using SelsaRen.Build.Core;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Common.Cli;
@@ -109,6 +110,7 @@ namespace SelsaRen.Build.Console
                 }
                 BuildProcessor.Instance.WriteVerboseLine(string.Format("\t{0, -23}{1}", "Project path:", scConnection.ProjectPath));
             }
+            if (type.Equals("CLI") && switches.ScRepository.IsApplied) { scConnection.Repository = switches.ScRepository.StringValue; }
             if (switches.ScUsername.IsApplied) { scConnection.UserName = switches.ScUsername.StringValue; }
 
             if (switches.ScPassword.IsApplied)
@@ -288,7 +290,9 @@ namespace SelsaRen.Build.Console
                         return "Subversion";
 
                     default:
-                        return string.Empty;
+                        SourceControlDriver driver = SourceControlDriverCollection.Instance.FirstOrDefault(d =>
+                            d.Descriptor.UniqueName.ToLower().Replace(" ", string.Empty) == scType.Value.ToString().ToLower());
+                        return driver?.Descriptor.UniqueName ?? string.Empty;
                 }
             }
             else

@@ -284,6 +284,7 @@ namespace SelsaRen.Build.UI
 
 						var dependenciesAndSummaries = new DependenciesAndSummaries();
 						dependenciesAndSummaries.Init();
+						PrepareStaticData();
 					}
 					catch (Exception x)
 					{

@@ -219,14 +219,7 @@ namespace SelsaRen.Build.Core.Datasources
           }
           else
           {
-            try
-            {
-              ProcessError(sourceControlFolder.GetLatestVersion(m_sourceControlSettings.SourceControlFolder, true, true));
-            }
-            catch
-            {
-            }
-            
+            ProcessError(sourceControlFolder.GetLatestVersion(m_sourceControlSettings.SourceControlFolder, true, true));
           }
         }
 

@@ -1,6 +1,6 @@
 // Stands in for DevExpress WinForms (DevExpress.XtraLayout): a layout control that places its items' controls in the
-// table its root group defines (absolute, percent and auto-sized rows and columns); an item with Visibility Never hides
-// its control, and its cell stays empty.
+// table its root group defines (absolute, percent and auto-sized rows and columns, an auto-sized one as large as its
+// controls); an item with Visibility Never hides its control, and its cell stays empty.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -121,7 +121,13 @@ namespace DevExpress.XtraLayout
                 return;
             }
 
+            // A hidden control keeps its size: an auto-sized row measures its controls by their own size.
             Control.Visible = Visibility != LayoutVisibility.Never;
+            if (Visibility == LayoutVisibility.Never)
+            {
+                return;
+            }
+
             bounds.Inflate(-2, -2);
             if (MaxSize.Width > 0)
             {

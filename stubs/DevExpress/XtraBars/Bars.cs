@@ -1,7 +1,8 @@
 // Stands in for DevExpress WinForms (DevExpress.XtraBars): bar items, popup menus and tool bars, built on ToolStrip.
 // An item can show in several places (ribbon group, tool bar, menu, status bar); each place gets its own ToolStripItem,
-// kept in step with the item's caption, images, check state and visibility. A click raises ItemClick with e.Item set,
-// on the item and on the ribbon that holds it.
+// kept in step with the item's caption, images, check state and visibility, and built anew when its button style or
+// drop-down menu is set after it was placed. A click raises ItemClick with e.Item set, on the item and on the ribbon
+// that holds it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -194,12 +195,36 @@ namespace DevExpress.XtraBars
 
         internal ToolStripItem CreateLink(LinkKind kind, BarItemPaintStyle? paintStyle, RibbonControl ribbon)
         {
-            var link = new Link(CreateToolStripItem(kind, ribbon), kind, paintStyle);
-            link.Item.Tag = this;
-            link.Item.MouseEnter += (sender, e) => link.Item.ToolTipText = SuperTip?.Text;
+            var link = new Link(kind, paintStyle, ribbon);
             m_links.Add(link);
-            UpdateLink(link);
+            Build(link);
             return link.Item;
+        }
+
+        private void Build(Link link)
+        {
+            var item = CreateToolStripItem(link.Kind, link.Ribbon);
+            item.Tag = this;
+            item.MouseEnter += (sender, e) => item.ToolTipText = SuperTip?.Text;
+            link.Item = item;
+            UpdateLink(link);
+        }
+
+        /// <summary>Builds each place's ToolStripItem anew, in place of the old one, when settings of its kind change.</summary>
+        protected void RebuildLinks()
+        {
+            foreach (var link in m_links)
+            {
+                var old = link.Item;
+                Build(link);
+                var items = old.Owner?.Items;
+                int index = items?.IndexOf(old) ?? -1;
+                if (index >= 0)
+                {
+                    items.RemoveAt(index);
+                    items.Insert(index, link.Item);
+                }
+            }
         }
 
         /// <summary>Shows the items in a tool strip or menu, in place of those shown there before.</summary>
@@ -250,16 +275,17 @@ namespace DevExpress.XtraBars
         /// <summary>One place where the item is shown.</summary>
         internal class Link
         {
-            public Link(ToolStripItem item, LinkKind kind, BarItemPaintStyle? paintStyle)
+            public Link(LinkKind kind, BarItemPaintStyle? paintStyle, RibbonControl ribbon)
             {
-                Item = item;
                 Kind = kind;
                 PaintStyle = paintStyle;
+                Ribbon = ribbon;
             }
 
-            public ToolStripItem Item { get; }
+            public ToolStripItem Item { get; set; }
             public LinkKind Kind { get; }
             public BarItemPaintStyle? PaintStyle { get; }
+            public RibbonControl Ribbon { get; }
         }
     }
 
@@ -267,9 +293,28 @@ namespace DevExpress.XtraBars
     public class BarButtonItem : BarItem
     {
         private bool m_down;
+        private BarButtonStyle m_buttonStyle;
+        private PopupMenu m_dropDownControl;
 
-        public BarButtonStyle ButtonStyle { get; set; }
-        public PopupMenu DropDownControl { get; set; }
+        public BarButtonStyle ButtonStyle
+        {
+            get { return m_buttonStyle; }
+            set
+            {
+                m_buttonStyle = value;
+                RebuildLinks();
+            }
+        }
+
+        public PopupMenu DropDownControl
+        {
+            get { return m_dropDownControl; }
+            set
+            {
+                m_dropDownControl = value;
+                RebuildLinks();
+            }
+        }
 
         public bool Down
         {

@@ -7,7 +7,8 @@ namespace SelsaRen.Build.UI.Controls.Output
     using MainForm = SelsaRen.Build.UI.Forms.MainForm;
 
     /// <summary>
-    /// First wizard page: what the project makes (T-SQL script, database, C# solution or .NET executable installer)
+    /// First wizard page: what the project makes (T-SQL script, database, C# solution or .NET executable installer),
+    /// in the words of the project's type (create or update the database)
     /// </summary>
     public class OutputTypeOption : XtraUserControl
     {
@@ -33,6 +34,13 @@ namespace SelsaRen.Build.UI.Controls.Output
             btnDatabase.Tag = OutputType.Database;
             btnCSProject.Tag = OutputType.CSProject;
             btnNETExecutable.Tag = OutputType.NETExecutable;
+            if (MainForm.Instance.Project.ProjectType == ProjectType.UpdateDatabase)
+            {
+                btnTSQL.Text = "T-SQL script\r\nWrite the script that updates the database";
+                btnDatabase.Text = "Database\r\nUpdate the database on a SQL Server";
+                btnCSProject.Text = "C# solution\r\nCreate a Visual Studio solution that updates the database";
+                btnNETExecutable.Text = ".NET executable installer\r\nCompile an installer that updates the database";
+            }
         }
 
         #endregion

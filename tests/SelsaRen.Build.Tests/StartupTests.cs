@@ -7,7 +7,7 @@ namespace SelsaRen.Build.Tests
 {
     public class StartupTests
     {
-        static int Main(out string output, params string[] args)
+        internal static int Main(out string output, params string[] args)
         {
             TextWriter oldOut = System.Console.Out, oldError = System.Console.Error;
             var writer = new StringWriter();

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using SelsaRen.Build.UI;
+using SelsaRen.Build.UI.Forms;
+using System.Xml.Linq;
+using SqlServerStandIn;
+using Xunit;
+
+namespace SelsaRen.Build.Tests
+{
+    /// <summary>
+    /// The command-line jobs that end on a server, against the SQL Server stand-in; their results are read in its data folder
+    /// </summary>
+    public class ServerTests : IDisposable
+    {
+        readonly string m_data = TestFolders.Create();
+        readonly TdsServer m_server;
+
+        public ServerTests()
+        {
+            m_server = new TdsServer(new IPEndPoint(IPAddress.Loopback, 0), m_data, "sa", "Secret1");
+            m_server.Start();
+        }
+
+        public void Dispose() => m_server.Stop();
+
+        /// <summary>
+        /// Runs the command line on the stand-in with the login sa; without /cl it asks the server for its version first.
+        /// Each run starts as a new process of the program would: no error or static data left by an earlier run.
+        /// </summary>
+        int Run(out string output, string password, params string[] args)
+        {
+            ((MainForm)typeof(MainForm).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).SetError = false;
+            typeof(BuildHelper).GetProperty("StaticDataUpdaterHelperObj").SetValue(null, null);
+            return StartupTests.Main(out output, args.Concat(new[] { "/s:" + m_server.DataSource, "/u:sa", "/p:" + password }).ToArray());
+        }
+
+        static string ScriptsFolder()
+        {
+            string folder = TestFolders.Create();
+            File.WriteAllText(Path.Combine(folder, "a.sql"), "CREATE PROCEDURE dbo.GetOrders AS SELECT Id FROM dbo.Orders\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "b.sql"), "CREATE TABLE dbo.Orders (Id int PRIMARY KEY, CustomerId int CONSTRAINT FK_Orders_Customer REFERENCES dbo.Customer(Id))\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "c.sql"), "CREATE TABLE dbo.Customer (Id int PRIMARY KEY, Name nvarchar(50))\r\nGO\r\n");
+            return folder;
+        }
+
+        /// <summary>
+        /// The objects of a database on the stand-in, as "type name"
+        /// </summary>
+        HashSet<string> Objects(string database)
+        {
+            return new HashSet<string>(XDocument.Load(Path.Combine(m_data, database, "database.xml")).Root.Elements("Object")
+                .Select(o => (string)o.Attribute("Type") + " " + (string)o.Attribute("Name")));
+        }
+
+        string Log(string database) => File.ReadAllText(Path.Combine(m_data, database, "statements.sql"));
+
+        [Fact]
+        public void DatabaseOutput_BuildsEveryObjectOnTheServer()
+        {
+            Assert.Equal(0, Run(out _, "Secret1", "/st:sf", "/sn:" + ScriptsFolder(), "/ot:db", "/d:Shop"));
+
+            // The stand-in refuses a foreign key to a table not yet made (error 1767): the key came after both tables
+            Assert.Subset(Objects("Shop"), new HashSet<string> { "U Customer", "U Orders", "P GetOrders", "F FK_Orders_Customer" });
+        }
+
+        [Fact]
+        public void DatabaseOutput_ExistingDatabase_FailsUnlessDroppedFirst()
+        {
+            string folder = ScriptsFolder();
+            Assert.Equal(0, Run(out _, "Secret1", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop"));
+
+            Assert.NotEqual(0, Run(out string output, "Secret1", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop"));
+            Assert.Contains("Database 'Shop' already exists", output);
+
+            Assert.Equal(0, Run(out output, "Secret1", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop", "/die"));
+            string master = Log("master");
+            Assert.DoesNotContain("-- Msg", master.Substring(master.LastIndexOf("DROP DATABASE [Shop]")));
+            Assert.Contains("F FK_Orders_Customer", Objects("Shop"));
+        }
+
+        [Fact]
+        public void DatabaseOutput_WrongPassword_FailsWithTheLoginError()
+        {
+            Assert.NotEqual(0, Run(out string output, "wrong", "/st:sf", "/sn:" + ScriptsFolder(), "/ot:db", "/d:Shop"));
+
+            Assert.Contains("Login failed for user 'sa'", output);
+            Assert.False(Directory.Exists(Path.Combine(m_data, "Shop")));
+        }
+    }
+}

@@ -91,5 +91,22 @@ namespace SelsaRen.Build.Tests
             Assert.Contains("Login failed for user 'sa'", output);
             Assert.False(Directory.Exists(Path.Combine(m_data, "Shop")));
         }
+
+        [Fact]
+        public void UpdateDatabase_BacksUpThenAppliesTheChangedObjects()
+        {
+            string folder = ScriptsFolder();
+            Assert.Equal(0, Run(out _, "Secret1", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop"));
+            File.WriteAllText(Path.Combine(folder, "a.sql"), "CREATE PROCEDURE dbo.GetOrders AS SELECT Id, CustomerId FROM dbo.Orders ORDER BY Id\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "d.sql"), "CREATE VIEW dbo.CustomerOrders AS SELECT c.Name FROM dbo.Customer c JOIN dbo.Orders o ON o.CustomerId = c.Id\r\nGO\r\n");
+
+            Assert.Equal(0, Run(out _, "Secret1", "/pt:udb", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop"));
+
+            string backup = File.ReadAllText(Directory.GetFiles(Path.Combine(m_data, "Backup")).Single());
+            Assert.Contains("Name=\"GetOrders\"", backup);
+            Assert.DoesNotContain("CustomerOrders", backup);
+            Assert.Contains("V CustomerOrders", Objects("Shop"));
+            Assert.Contains("ORDER BY Id", Log("Shop"));
+        }
     }
 }

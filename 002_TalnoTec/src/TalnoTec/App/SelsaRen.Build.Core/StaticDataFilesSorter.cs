@@ -22,7 +22,7 @@ namespace SelsaRen.Build.Core
         {
             try
             {
-                var unsortedSqlStaticDataFiles = Directory.GetFiles(staticDataDirectory, "*.sql", SearchOption.TopDirectoryOnly);
+                var unsortedSqlStaticDataFiles = Directory.GetFiles(staticDataDirectory, "*.*", SearchOption.TopDirectoryOnly);
                 return GetFilesInDependencyOrder(scripting, unsortedSqlStaticDataFiles);
             }
             catch
@@ -43,8 +43,8 @@ namespace SelsaRen.Build.Core
             var result = new List<string>();
             foreach (var table in tablesInDependencyOrder)
             {
-                var formattedFileName = $"{table.Owner}.{table.Name} [Data].sql";
-                if (unsortedSqlStaticDataFiles.Any(f => f.EndsWith(formattedFileName)))
+                var formattedFileName = new[] { ".sql", ".xml" }.Select(e => $"{table.Owner}.{table.Name} [Data]{e}").FirstOrDefault(n => unsortedSqlStaticDataFiles.Any(f => f.EndsWith(n)));
+                if (formattedFileName != null)
                 {
                     result.Add(formattedFileName);
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -142,6 +143,22 @@ namespace SelsaRen.Build.Tests
             string log = Log("Shop");
             Assert.True(log.IndexOf("FOREIGN KEY") < log.IndexOf("DELETE FROM [dbo].[Customer]"));
             Assert.Contains("-- bulk load into dbo.Customer (Id, Name): 2 rows\r\n--   (1, N'Ann')\r\n--   (2, N'O''Brien')", log);
+        }
+
+        [Fact]
+        public void ExecutableInstaller_BuildsTheDatabaseOnTheServer()
+        {
+            string installer = Path.Combine(TestFolders.Create(), "ShopSetup.exe");
+            Assert.Equal(0, Run(out _, "Secret1", "/st:sf", "/sn:" + ScriptsFolder(), "/ot:ei", "/on:" + installer, "/oat:create", "/d:ShopSetup"));
+
+            var start = new ProcessStartInfo("mono", $"\"{installer}\" {m_server.DataSource} sa Secret1") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(start))
+            {
+                Assert.Contains("The database ShopSetup was built.", process.StandardOutput.ReadToEnd());
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+            Assert.Subset(Objects("ShopSetup"), new HashSet<string> { "U Customer", "U Orders", "P GetOrders", "F FK_Orders_Customer" });
         }
     }
 }

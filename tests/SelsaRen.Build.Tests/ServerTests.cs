@@ -114,14 +114,9 @@ namespace SelsaRen.Build.Tests
         [Fact]
         public void StaticData_InsertedAfterTheObjects()
         {
-            string folder = ScriptsFolder();
-            Directory.CreateDirectory(Path.Combine(folder, "Tables", "StaticData"));
-            File.WriteAllText(Path.Combine(folder, "Tables", "StaticData", "dbo.Customer [Data].sql"),
-                "INSERT INTO dbo.Customer (Id, Name) VALUES (1, N'Ann')\r\nGO\r\nINSERT INTO dbo.Customer (Id, Name) VALUES (2, N'Bob')\r\nGO\r\n");
+            string log = BuildWithStaticData("dbo.Customer [Data].sql", file => File.WriteAllText(file,
+                "INSERT INTO dbo.Customer (Id, Name) VALUES (1, N'Ann')\r\nGO\r\nINSERT INTO dbo.Customer (Id, Name) VALUES (2, N'Bob')\r\nGO\r\n"));
 
-            Assert.Equal(0, Run(out _, "Secret1", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop", "/isd"));
-
-            string log = Log("Shop");
             Assert.True(log.IndexOf("FOREIGN KEY") < log.IndexOf("VALUES (1, N'Ann')"));
             Assert.Contains("VALUES (2, N'Bob')", log);
         }
@@ -129,20 +124,28 @@ namespace SelsaRen.Build.Tests
         [Fact]
         public void StaticDataXml_BulkLoadsTheRows()
         {
-            string folder = ScriptsFolder();
-            Directory.CreateDirectory(Path.Combine(folder, "Tables", "StaticData"));
             var data = new DataTable("Customer");
             data.Columns.Add("Id", typeof(int));
             data.Columns.Add("Name", typeof(string));
             data.Rows.Add(1, "Ann");
             data.Rows.Add(2, "O'Brien");
-            data.WriteXml(Path.Combine(folder, "Tables", "StaticData", "dbo.Customer [Data].xml"), XmlWriteMode.WriteSchema);
 
-            Assert.Equal(0, Run(out _, "Secret1", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop", "/isd"));
+            string log = BuildWithStaticData("dbo.Customer [Data].xml", file => data.WriteXml(file, XmlWriteMode.WriteSchema));
 
-            string log = Log("Shop");
             Assert.True(log.IndexOf("FOREIGN KEY") < log.IndexOf("DELETE FROM [dbo].[Customer]"));
             Assert.Contains("-- bulk load into dbo.Customer (Id, Name): 2 rows\r\n--   (1, N'Ann')\r\n--   (2, N'O''Brien')", log);
+        }
+
+        /// <summary>
+        /// Builds Shop with /isd from a scripts folder whose Tables/StaticData holds one data file; returns Shop's statement log
+        /// </summary>
+        string BuildWithStaticData(string fileName, Action<string> write)
+        {
+            string folder = ScriptsFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "Tables", "StaticData"));
+            write(Path.Combine(folder, "Tables", "StaticData", fileName));
+            Assert.Equal(0, Run(out _, "Secret1", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop", "/isd"));
+            return Log("Shop");
         }
 
         [Fact]

@@ -5,9 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
-using SelsaRen.Build.UI;
-using SelsaRen.Build.UI.Forms;
 using System.Xml.Linq;
 using SqlServerStandIn;
 using Xunit;
@@ -31,13 +28,10 @@ namespace SelsaRen.Build.Tests
         public void Dispose() => m_server.Stop();
 
         /// <summary>
-        /// Runs the command line on the stand-in with the login sa; without /cl it asks the server for its version first.
-        /// Each run starts as a new process of the program would: no error or static data left by an earlier run.
+        /// Runs the command line on the stand-in with the login sa; without /cl it asks the server for its version first
         /// </summary>
         int Run(out string output, string password, params string[] args)
         {
-            ((MainForm)typeof(MainForm).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).SetError = false;
-            typeof(BuildHelper).GetProperty("StaticDataUpdaterHelperObj").SetValue(null, null);
             return StartupTests.Main(out output, args.Concat(new[] { "/s:" + m_server.DataSource, "/u:sa", "/p:" + password }).ToArray());
         }
 

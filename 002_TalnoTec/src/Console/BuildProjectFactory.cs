@@ -59,6 +59,12 @@ namespace SelsaRen.Build.Console
             options.OutputType = BuildCliHelper.GetOutputType(switches.OutputType, project);
             options.OutputFilePath = BuildCliHelper.ReturnPathIfExists(switches.OutputFile, project, true);
             options.OutputActionType = BuildCliHelper.GetOutputActionType(switches.OutputActionType, project);
+            CliBooleanSwitch runOutput = options.OutputType == OutputType.NETExecutable ? switches.RunInstaller
+                : options.OutputType == OutputType.CSProject ? switches.OpenInVs : null;
+            if (runOutput != null && runOutput.IsApplied)
+            {
+                options.OutputActionType = (bool)runOutput.Value ? OutputActionType.CreateAndExecute : OutputActionType.Create;
+            }
             options.PackDatabaseCompatibility = BuildCliHelper.GetCompatibilityLevel(switches.CompatibilityLevel, project);
             options.PackRecoveryMode = BuildCliHelper.GetDatabaseRecoveryMode(switches.DatabaseRecovery, project);
             options.DatabaseCreation = new BuildCliHelper().GetDatabaseCreatingMode(switches.DatabaseScriptType, project);

@@ -34,6 +34,10 @@ namespace SelsaRen.Build.Core.Package
                 sb.Append(" ");
             }//foreach
 
+            if (manifestFile != null)
+            {
+                sb.Append(string.Format(CultureInfo.CurrentCulture, "\"/win32manifest:{0}\" ", manifestFile));
+            }
 
             prms.EmbeddedResources.Add(datFile);
 

@@ -672,7 +672,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             else if (image != null)
             {
                 bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-                e.PaintBackground(e.ClipBounds, selected);
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.Border);
                 var bounds = e.CellBounds;
                 int size = Math.Min(image.Height, bounds.Height - 2);
                 e.Graphics.DrawImage(image, new Rectangle(bounds.Left + 2, bounds.Top + (bounds.Height - size) / 2, size, size));

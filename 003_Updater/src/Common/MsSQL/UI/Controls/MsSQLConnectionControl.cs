@@ -61,7 +61,9 @@ namespace SelsaRen.Common.MsSQL.UI.Controls
                 input.TextChanged += (sender, e) => OptionsChanged?.Invoke();
             }
             m_rememberPassword.CheckedChanged += (sender, e) => OptionsChanged?.Invoke();
+            // Mono sizes the list before it raises DropDown, so the names are also read when the box is entered
             m_database.DropDown += (sender, e) => FillDatabases();
+            m_database.Enter += (sender, e) => FillDatabases();
             EnableLogin();
         }
 

@@ -33,7 +33,7 @@ namespace SelsaRen.Build.UI.Forms
             list.Columns.Add(string.Empty, 600);
             foreach (BaseServerMessage message in messages ?? new List<BaseServerMessage>())
             {
-                list.Items.Add(new ListViewItem(message.Message) { ForeColor = message.IsError ? Color.Red : list.ForeColor });
+                list.Items.Add(new ListViewItem(message.Message.Trim()) { ForeColor = message.IsError ? Color.Red : list.ForeColor });
             }
 
             var ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };

@@ -117,8 +117,14 @@ namespace SelsaRen.Build.UI.Forms
                 AddSwitch(args, "p", options.DatabaseConnection.Password);
             }
 
+            options.OptionalScripts.ForEach(script => AddSwitch(args, "postfp", script));
+
             if (project.ProjectType == ProjectType.BuildDatabase)
             {
+                if (options.IncludeStaticData)
+                {
+                    args.Add("/isd");
+                }
                 if (options.PackDatabaseCompatibility != DatabaseCompatibilityLevel.None)
                 {
                     args.Add("/cl:" + options.PackDatabaseCompatibility);

@@ -49,7 +49,7 @@ namespace SelsaRen.Build.UI.Forms
         {
             foreach (BaseServerMessage message in messages ?? new List<BaseServerMessage>())
             {
-                Add(message.Message, message.IsError);
+                Add(message.Message.Trim(), message.IsError);
             }
         }
 

@@ -284,7 +284,10 @@ namespace SelsaRen.Build.UI
 
 						var dependenciesAndSummaries = new DependenciesAndSummaries();
 						dependenciesAndSummaries.Init();
-						PrepareStaticData();
+						if (project.Options.IncludeStaticData)
+						{
+							PrepareStaticData();
+						}
 					}
 					catch (Exception x)
 					{

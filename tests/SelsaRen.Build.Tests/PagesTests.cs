@@ -52,28 +52,47 @@ namespace SelsaRen.Build.Tests
         }
 
         [Fact]
-        public void SaveAsBatch_TheCommandLineBuildsTheProject()
+        public void SaveAsBatch_TheCommandLineBuildsTheProjectIntoTheTypedFile()
         {
             string folder = TestFolders.Create();
             string scripts = Directory.CreateDirectory(Path.Combine(folder, "scripts")).FullName;
             File.WriteAllText(Path.Combine(scripts, "Customer.sql"), "CREATE TABLE dbo.Customer (Id int NOT NULL)\r\nGO\r\n");
-            BuildProject project = new BuildProject { ProjectType = ProjectType.BuildDatabase };
+            Control wizard = StartWizard(ProjectType.BuildDatabase, "buildWizard", out BuildProject project);
             project.Options.SourceType = DataSourceType.ScriptsFolder;
             project.Options.ScriptFolderPath = scripts;
             project.Options.OutputType = OutputType.TSQL;
-            project.Options.OutputFilePath = Path.Combine(folder, "build.sql");
             project.Options.PackDatabaseName = "BatchDb";
             project.Options.PackDatabaseCompatibility = DatabaseCompatibilityLevel.SQL2019;
+            string typed = TypeOutputPath(wizard, "outputOptionsDx1", Path.Combine(folder, "typed.sql"));
 
-            string commandLine = SaveAsBatchForm.GetCommandLine(project, "SelsaRen.Build.exe");
-            // the arguments as the command processor passes them: split at spaces outside quotes, quotes dropped
-            string[] args = Regex.Matches(commandLine, "(?:\"[^\"]*\"|[^ \"])+").Cast<Match>()
-                .Select(m => m.Value.Replace("\"", string.Empty)).Skip(1).ToArray();
-
-            Assert.Equal(0, Startup.Main(args));
-            string script = File.ReadAllText(project.Options.OutputFilePath);
+            Assert.Equal(0, StartupTests.Main(out _, SaveAsBatch(wizard)));
+            string script = File.ReadAllText(typed);
             Assert.Contains("USE [BatchDb]", script);
             Assert.Contains("CREATE TABLE dbo.Customer", script);
+        }
+
+        [Fact]
+        public void SaveAsBatch_TheConsolidateCommandLineWritesEachScriptOnceInTheListedOrder()
+        {
+            string folder = TestFolders.Create();
+            string first = Path.Combine(folder, "b.sql"), second = Path.Combine(folder, "a.sql");
+            File.WriteAllText(first, "PRINT 'first'\r\nGO\r\n");
+            File.WriteAllText(second, "PRINT 'second'\r\nGO\r\n");
+            Control wizard = StartWizard(ProjectType.PackageScripts, "consolidateWizard", out BuildProject project);
+            project.Options.OutputType = OutputType.TSQL;
+            object scriptsPage = wizard.GetType().GetField("optionalScript", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+            foreach (string file in new[] { first, second })
+            {
+                // as the page's Add button does with the file chosen
+                scriptsPage.GetType().GetMethod("AddScriptFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scriptsPage, new object[] { file });
+            }
+            string typed = TypeOutputPath(wizard, "outputOptions", Path.Combine(folder, "consolidated.sql"));
+
+            Assert.Equal(0, StartupTests.Main(out _, SaveAsBatch(wizard)));
+            string script = File.ReadAllText(typed);
+            Assert.Single(Regex.Matches(script, "PRINT 'first'"));
+            Assert.Single(Regex.Matches(script, "PRINT 'second'"));
+            Assert.True(script.IndexOf("PRINT 'first'") < script.IndexOf("PRINT 'second'"));
         }
 
         [Fact]
@@ -90,6 +109,55 @@ namespace SelsaRen.Build.Tests
 
             Assert.Equal(3, reloaded.Objects.Count);
             Assert.Equal(loaded.Objects.Select(o => o.Key).OrderBy(k => k), reloaded.Objects.Select(o => o.Key).OrderBy(k => k));
+        }
+
+        /// <summary>
+        /// Starts a wizard as the ribbon's button does, and returns it with the main window's new project
+        /// </summary>
+        private static Control StartWizard(ProjectType type, string field, out BuildProject project)
+        {
+            object main = typeof(MainForm).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            typeof(MainForm).GetMethod("InitProject", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { type });
+            project = (BuildProject)typeof(MainForm).GetProperty("Project", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            return (Control)typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+        }
+
+        /// <summary>
+        /// Shows the wizard's output page and types a script path in it
+        /// </summary>
+        private static string TypeOutputPath(Control wizard, string page, string path)
+        {
+            OutputOptions options = (OutputOptions)wizard.GetType().GetField(page, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+            options.UpdateUi();
+            options.Controls.Find("beFile", true)[0].Text = path;
+            return path;
+        }
+
+        /// <summary>
+        /// Clicks the wizard's Save as batch and returns the arguments of the command line its dialog shows, as the
+        /// command processor passes them: split at spaces outside quotes, quotes dropped
+        /// </summary>
+        private static string[] SaveAsBatch(Control wizard)
+        {
+            string commandLine = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.OfType<SaveAsBatchForm>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        commandLine = dialog.Controls.Find("txtCommandLine", true)[0].Text;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                wizard.GetType().GetMethod("btnSaveAsBatch_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(wizard, new object[] { null, System.EventArgs.Empty });
+            }
+            return Regex.Matches(commandLine, "(?:\"[^\"]*\"|[^ \"])+").Cast<Match>()
+                .Select(m => m.Value.Replace("\"", string.Empty)).Skip(1).ToArray();
         }
 
         private static Scripting Load(string[] files)

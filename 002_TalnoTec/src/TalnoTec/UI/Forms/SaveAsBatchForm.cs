@@ -117,7 +117,10 @@ namespace SelsaRen.Build.UI.Forms
                 AddSwitch(args, "p", options.DatabaseConnection.Password);
             }
 
-            options.OptionalScripts.ForEach(script => AddSwitch(args, "postfp", script));
+            if (project.ProjectType != ProjectType.PackageScripts)
+            {
+                options.OptionalScripts.ForEach(script => AddSwitch(args, "postfp", script));
+            }
 
             if (project.ProjectType == ProjectType.BuildDatabase)
             {

@@ -250,6 +250,7 @@ namespace SelsaRen.Build.UI.Controls.MainForm
 
         private void btnSaveAsBatch_Click(object sender, EventArgs e)
         {
+            outputOptionsDx1.SaveOptions(true);
             using (SaveAsBatchForm frm = new SaveAsBatchForm())
             {
                 frm.ShowDialog(this);

@@ -187,6 +187,7 @@ namespace SelsaRen.Build.UI.Controls.MainForm
             }
 
             MainForm.Instance.Project.Options.SourcePath = files;
+            outputOptions.SaveOptions(true);
 
             using (SaveAsBatchForm saveAs = new SaveAsBatchForm())
             {

@@ -19,7 +19,7 @@ namespace SelsaRen.Common.SourceControl.UI.Forms
         #region Fields
         private readonly TableLayoutPanel m_layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
         private readonly ComboBox m_cbDriver = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly ComboBox m_cbRecent = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox m_cbRecent = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true };
         private readonly TextBox m_txtServer = new TextBox();
         private readonly TextBox m_txtRepository = new TextBox();
         private readonly TextBox m_txtBranch = new TextBox();

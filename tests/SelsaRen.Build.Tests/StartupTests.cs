@@ -68,6 +68,41 @@ namespace SelsaRen.Build.Tests
         }
 
         [Fact]
+        public void CSharpSolution_WritesTheProjectWithTheScriptsInDependencyOrder()
+        {
+            string folder = TestFolders.Create();
+            File.WriteAllText(Path.Combine(folder, "a.sql"), "CREATE VIEW dbo.Products AS SELECT Name FROM dbo.Product\r\nGO\r\n");
+            File.WriteAllText(Path.Combine(folder, "b.sql"), "CREATE TABLE dbo.Product (Id int PRIMARY KEY, Name nvarchar(50))\r\nGO\r\n");
+            string output = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
+
+            Assert.Equal(0, Main(out _, "/st:sf", "/sn:" + folder, "/ot:cs", "/oat:create", "/on:" + Path.Combine(output, "ShopCs.sln"), "/cl:SQL2019", "/d:Shop"));
+
+            Assert.True(File.Exists(Path.Combine(output, "ShopCs.sln")));
+            Assert.True(File.Exists(Path.Combine(output, "ShopCs", "ShopCs.csproj")));
+            Assert.True(File.Exists(Path.Combine(output, "ShopCs", "Program.cs")));
+            Assert.Contains("CREATE DATABASE \"Shop\"", File.ReadAllText(Path.Combine(output, "ShopCs", "CreateDatabase.sql")));
+            string script = File.ReadAllText(Path.Combine(output, "ShopCs", "Script.sql"));
+            int table = script.IndexOf("CREATE TABLE dbo.Product"), view = script.IndexOf("CREATE VIEW dbo.Products");
+            Assert.True(table >= 0 && table < view);
+        }
+
+        [Fact]
+        public void ConsolidateScripts_WritesTheScriptsOnceEachInTheGivenOrder()
+        {
+            string folder = TestFolders.Create();
+            string first = Path.Combine(folder, "b.sql"), second = Path.Combine(folder, "a.sql"), script = Path.Combine(folder, "all.sql");
+            File.WriteAllText(first, "PRINT 'first'\r\nGO\r\n");
+            File.WriteAllText(second, "PRINT 'second'\r\nGO\r\n");
+
+            Assert.Equal(0, Main(out _, "/pt:cs", "/st:sql", "/sn:" + first + "," + second, "/ot:sql", "/on:" + script, "/cl:SQL2019"));
+
+            string text = File.ReadAllText(script);
+            int[] positions = Array.ConvertAll(new[] { "PRINT 'first'", "PRINT 'second'" }, text.IndexOf);
+            Assert.True(positions[0] >= 0 && positions[0] < positions[1]);
+            Assert.Equal(positions, Array.ConvertAll(new[] { "PRINT 'first'", "PRINT 'second'" }, text.LastIndexOf));
+        }
+
+        [Fact]
         public void StaticData_IsAppendedToTheScriptInDependencyOrderOnlyWithItsSwitch()
         {
             string folder = TestFolders.Create();

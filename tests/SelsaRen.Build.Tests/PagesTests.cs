@@ -134,8 +134,7 @@ namespace SelsaRen.Build.Tests
         }
 
         /// <summary>
-        /// Clicks the wizard's Save as batch and returns the arguments of the command line its dialog shows, as the
-        /// command processor passes them: split at spaces outside quotes, quotes dropped
+        /// Clicks the wizard's Save as batch and returns the arguments of the command line its dialog shows
         /// </summary>
         private static string[] SaveAsBatch(Control wizard)
         {
@@ -156,6 +155,15 @@ namespace SelsaRen.Build.Tests
                 wizard.GetType().GetMethod("btnSaveAsBatch_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(wizard, new object[] { null, System.EventArgs.Empty });
             }
+            return BatchArguments(commandLine);
+        }
+
+        /// <summary>
+        /// The arguments of a batch's command line as the command processor passes them: split at spaces outside
+        /// quotes, quotes dropped, the program left out
+        /// </summary>
+        internal static string[] BatchArguments(string commandLine)
+        {
             return Regex.Matches(commandLine, "(?:\"[^\"]*\"|[^ \"])+").Cast<Match>()
                 .Select(m => m.Value.Replace("\"", string.Empty)).Skip(1).ToArray();
         }

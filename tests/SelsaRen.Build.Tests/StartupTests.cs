@@ -97,9 +97,10 @@ namespace SelsaRen.Build.Tests
             Assert.Equal(0, Main(out _, "/pt:cs", "/st:sql", "/sn:" + first + "," + second, "/ot:sql", "/on:" + script, "/cl:SQL2019"));
 
             string text = File.ReadAllText(script);
-            int[] positions = Array.ConvertAll(new[] { "PRINT 'first'", "PRINT 'second'" }, text.IndexOf);
+            string[] prints = { "PRINT 'first'", "PRINT 'second'" };
+            int[] positions = Array.ConvertAll(prints, text.IndexOf);
             Assert.True(positions[0] >= 0 && positions[0] < positions[1]);
-            Assert.Equal(positions, Array.ConvertAll(new[] { "PRINT 'first'", "PRINT 'second'" }, text.LastIndexOf));
+            Assert.Equal(positions, Array.ConvertAll(prints, text.LastIndexOf));
         }
 
         [Fact]

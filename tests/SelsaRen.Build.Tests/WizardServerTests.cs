@@ -1,7 +1,5 @@
 using System.IO;
-using System.Linq;
 using System.Net;
-using System.Text.RegularExpressions;
 using SelsaRen.Build.Core;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.UI.Forms;
@@ -38,10 +36,7 @@ namespace SelsaRen.Build.Tests
                 project.Options.PackDatabaseCompatibility = DatabaseCompatibilityLevel.SQL2019;
                 project.Options.OptionalScripts.Add(post);
 
-                string commandLine = SaveAsBatchForm.GetCommandLine(project, "SelsaRen.Build.exe");
-                // the arguments as the command processor passes them: split at spaces outside quotes, quotes dropped
-                string[] args = Regex.Matches(commandLine, "(?:\"[^\"]*\"|[^ \"])+").Cast<Match>()
-                    .Select(m => m.Value.Replace("\"", string.Empty)).Skip(1).ToArray();
+                string[] args = PagesTests.BatchArguments(SaveAsBatchForm.GetCommandLine(project, "SelsaRen.Build.exe"));
 
                 Assert.Equal(0, StartupTests.Main(out _, args));
                 string log = File.ReadAllText(Path.Combine(data, "Shop", "statements.sql"));

@@ -83,7 +83,7 @@ namespace SelsaRen.SourceControl.CLI
 
             try
             {
-                if (action == SourceControlUndoCheckoutAction.UndoCheckOutAndKeepLocalFile)
+                if (action != SourceControlUndoCheckoutAction.UndoCheckOutAndKeepLocalFile)
                 {
                     if (File.Exists(LocalPath))
                     {

@@ -193,7 +193,30 @@ namespace SelsaRen.SourceControl.CLI
                 return response;
             }
 
-            return CheckOut(false, true, string.Empty, true, 60); 
+            if (!overwrite)
+            {
+                var existsResponse = GetResponseForGetFolderWithOutOverwrite(string.IsNullOrEmpty(localPath) ? LocalPath : localPath, recursive);
+                if (existsResponse.IsError)
+                    return existsResponse;
+            }
+
+            if (!string.IsNullOrEmpty(localPath) && !StringHelper.CompareIgnoreCase(PathHelper.Normalize(localPath, PathNormalizeType.ToLocal
+                                                                   | PathNormalizeType.EndBackSlash
+                                                                   | PathNormalizeType.FirstChar), LocalPath))
+            {
+                try
+                {
+                    GetLatestFromPath(this.Item, localPath);
+                }
+                catch (Exception ex)
+                {
+                    response.AddError(Resources.SVNCHECKOUTFAILED,
+                        ExceptionHelper.GetExceptionInfo(ex));
+                }
+                return response;
+            }
+
+            return CheckOut(false, recursive, string.Empty, overwrite, 60); 
         }
 
         /// <summary>
@@ -240,7 +263,7 @@ namespace SelsaRen.SourceControl.CLI
             {
                 ValidAddFolder(localPath);
 
-                CopyPath(localPath, LocalPath, true);
+                CopyPath(localPath, Path.Combine(LocalPath, GetNameForPath(localPath)), true);
             }
             catch (Exception ex)
             {

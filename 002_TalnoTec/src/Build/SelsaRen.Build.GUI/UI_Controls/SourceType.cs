@@ -77,6 +77,9 @@ namespace SelsaRen.Build.UI.Controls
             if (!this.DesignMode)
             {
                 btnScriptFile.IsSelected = true;
+                btnScriptFolder.IsSelected = false;
+                btnSnapshotFile.IsSelected = false;
+                btnSourceControl.IsSelected = false;
                 LoadSourceControlGridInfo();
 
                 if (Project.Options.SourceType == DataSourceType.ScriptFile)
@@ -86,17 +89,20 @@ namespace SelsaRen.Build.UI.Controls
                 }
                 else if (Project.Options.SourceType == DataSourceType.ScriptsFolder)
                 {
+                    btnScriptFile.IsSelected = false;
                     btnScriptFolder.IsSelected = true;
                     cbScriptFolderRecursively.Checked = Project.Options.ScriptFolderRecursively;
                     txtScriptFolder.Text = Project.Options.ScriptFolderPath;
                 }
                 else if (Project.Options.SourceType == DataSourceType.Snapshot)
                 {
+                    btnScriptFile.IsSelected = false;
                     btnSnapshotFile.IsSelected = true;
                     txtSnapshot.Text = Project.Options.SnapshotPath;
                 }
                 else if (Project.Options.SourceType == DataSourceType.SourceControl)
                 {
+                    btnScriptFile.IsSelected = false;
                     btnSourceControl.IsSelected = true;
                     m_scConnection.Init(Project.Options.SourceControlConnection, 
                         Project.Options.PackDatabaseCompatibility==DatabaseCompatibilityLevel.AzureSQLDatabase);

@@ -8,6 +8,7 @@ using SelsaRen.Build.Core;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.UI.Controls.Output;
 using SelsaRen.Build.UI.Forms;
+using SelsaRen.Common.MsSQL.Db;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.ScriptMetadata;
 using Xunit;
@@ -93,6 +94,24 @@ namespace SelsaRen.Build.Tests
             Assert.Single(Regex.Matches(script, "PRINT 'first'"));
             Assert.Single(Regex.Matches(script, "PRINT 'second'"));
             Assert.True(script.IndexOf("PRINT 'first'") < script.IndexOf("PRINT 'second'"));
+        }
+
+        [Fact]
+        public void OpenProject_TheWizardGetsTheSavedDatabaseConnection()
+        {
+            string file = Path.Combine(TestFolders.Create(), "shop.axbd");
+            var saved = new BuildProject();
+            saved.New();
+            saved.ProjectType = ProjectType.BuildDatabase;
+            saved.Options.DatabaseConnection = new MsSQLConnectionInfo { ServerName = "127.0.0.1,14330", DatabaseName = "Shop", TrustedConnection = false,
+                Login = "sa", Password = "Secret1", StoreEncryptedPassword = true };
+            saved.Save(file);
+            StartWizard(ProjectType.BuildDatabase, "buildWizard", out BuildProject project);
+
+            project.LoadFromFile(file);
+
+            MsSQLConnectionInfo connection = ProjectOptions.Instance.DatabaseConnection;
+            Assert.Equal(new[] { "127.0.0.1,14330", "Shop", "sa", "Secret1" }, new[] { connection.ServerName, connection.DatabaseName, connection.Login, connection.Password });
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Text;
 using System.Xml;
 using System.Linq;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using SelsaRen.Common.Misc;
 using SelsaRen.Common.Db;
 using System.Xml.Serialization;
@@ -523,6 +524,23 @@ namespace SelsaRen.Build.Core
                                     else if (prop.PropertyType == typeof(MsSQLConnectionInfo))
                                     {
                                         MsSQLConnectionInfo dbInfo = new MsSQLConnectionInfo();
+                                        if (option.SelectSingleNode("Database") is XmlElement dbNode)
+                                        {
+                                            dbInfo.ServerName = dbNode.GetAttribute("ServerName");
+                                            dbInfo.Login = dbNode.GetAttribute("Login");
+                                            dbInfo.DatabaseName = dbNode.GetAttribute("DatabaseName");
+                                            dbInfo.TrustedConnection = dbNode.GetAttribute("TrustedConnection") == "1";
+                                            dbInfo.StoreEncryptedPassword = dbNode.GetAttribute("StoreEncryptedPassword") == "1";
+                                            if (dbInfo.StoreEncryptedPassword && dbNode.HasAttribute("Password"))
+                                            {
+                                                dbInfo.Password = Crypto.Decrypt(dbNode.GetAttribute("Password"));
+                                            }
+                                            string authMethod = dbNode.GetAttribute("AuthenticationMethod");
+                                            if (!string.IsNullOrEmpty(authMethod))
+                                            {
+                                                dbInfo.AuthenticationMethod = (SqlAuthenticationMethod)Enum.Parse(typeof(SqlAuthenticationMethod), authMethod, true);
+                                            }
+                                        }
                                         if (prop.Name == "DatabaseConnection")
                                         {
                                             ProjectOptions.Instance.DatabaseConnection.CopyFrom(dbInfo);

@@ -33,5 +33,26 @@ namespace SelsaRen.Common.Misc
                 }
             }
         }
+
+        /// <summary>
+        /// Decrypts what <see cref="Encrypt"/> gave
+        /// </summary>
+        /// <param name="text">Base64 of the IV and the cipher text</param>
+        /// <returns>The text</returns>
+        public static string Decrypt(string text)
+        {
+            byte[] data = Convert.FromBase64String(text);
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = s_key;
+                byte[] iv = new byte[aes.IV.Length];
+                Array.Copy(data, iv, iv.Length);
+                aes.IV = iv;
+                using (ICryptoTransform decryptor = aes.CreateDecryptor())
+                {
+                    return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, iv.Length, data.Length - iv.Length));
+                }
+            }
+        }
     }
 }

@@ -161,14 +161,16 @@ namespace SelsaRen.Build.UI.Controls
 
         public bool SaveOptions(bool silentMode)
         {
+            string outputFilePath = txtSaveScriptPath.Text;
+            string copyFilePath = txtSaveScriptCopyPath.Text;
             switch (Project.Options.OutputType)
             {
                 case OutputType.TSQL:
                     if (rbSaveScriptToFile.Checked)
                     {
-                        txtSaveScriptPath.Text += "\\" + txtFileName.Text + ".sql";
+                        outputFilePath = txtSaveScriptPath.Text + "\\" + txtFileName.Text + ".sql";
 
-                        if (!CheckFileField(txtSaveScriptPath.Text, GuiStrings.OutputActionOptions_FieldFilePath, silentMode))
+                        if (!CheckFileField(outputFilePath, GuiStrings.OutputActionOptions_FieldFilePath, silentMode))
                             return false;
                     }
 
@@ -187,9 +189,9 @@ namespace SelsaRen.Build.UI.Controls
                     if (cbSaveScriptCopy.Checked)
                     {
                         //this will make sure that the name will be checked also
-                        txtSaveScriptCopyPath.Text += "\\" + edtFileNamePreview.Text + ".sql";
+                        copyFilePath = txtSaveScriptCopyPath.Text + "\\" + edtFileNamePreview.Text + ".sql";
 
-                        if (!CheckFileField(txtSaveScriptCopyPath.Text, GuiStrings.OutputActionOptions_FieldFilePath, silentMode))
+                        if (!CheckFileField(copyFilePath, GuiStrings.OutputActionOptions_FieldFilePath, silentMode))
                             return false;
                     }
 
@@ -198,13 +200,13 @@ namespace SelsaRen.Build.UI.Controls
 
                     Project.Options.OutputSaveScriptCopy = cbSaveScriptCopy.Checked;
                     if (Project.Options.OutputSaveScriptCopy)
-                        Forms.MainForm.Instance.Project.Options.OutputScript = txtSaveScriptCopyPath.Text;
+                        Forms.MainForm.Instance.Project.Options.OutputScript = copyFilePath;
 
                     break;
             }
 
             Project.Options.IncludeHeader = cbIncludeHeader.Checked;
-            Project.Options.OutputFilePath = txtSaveScriptPath.Text;
+            Project.Options.OutputFilePath = outputFilePath;
 
             return true;
         }
@@ -222,7 +224,7 @@ namespace SelsaRen.Build.UI.Controls
 
             try
             {
-                FileInfo fileInfo = new FileInfo(txtSaveScriptPath.Text);
+                FileInfo fileInfo = new FileInfo(fileName);
 
                 if (fileInfo.Directory == null)
                 {

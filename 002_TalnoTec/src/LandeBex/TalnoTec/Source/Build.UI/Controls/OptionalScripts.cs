@@ -281,7 +281,9 @@ namespace SelsaRen.Build.UI.Controls
 				return;
 
             //index of current script
-		    int i = gexScripts.SelectedItems[0].GetRow().RowIndex;
+		    int i = ((OptionalScriptItem)gexScripts.SelectedItems[0].GetRow().DataRow).Order - 1;
+		    if (i >= Project.Options.OptionalScripts.Count - 1)
+		        return;
             //store script
 		    string filename = Project.Options.OptionalScripts[i];
             //move script down
@@ -309,7 +311,9 @@ namespace SelsaRen.Build.UI.Controls
 				return;
 
 		    //index of current script
-		    int i = gexScripts.SelectedItems[0].GetRow().RowIndex;
+		    int i = ((OptionalScriptItem)gexScripts.SelectedItems[0].GetRow().DataRow).Order - 1;
+		    if (i <= 0)
+		        return;
             //store script
 		    string filename = Project.Options.OptionalScripts[i];
             //move script up
@@ -442,6 +446,7 @@ namespace SelsaRen.Build.UI.Controls
             {
                 dataSource[item.Order - 1] = newItem;
                 Project.Options.OptionalScripts[item.Order - 1] = fileName;
+                SetDirty();
             }
 
             row.GridEX.Refetch();

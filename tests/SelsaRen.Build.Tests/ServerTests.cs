@@ -98,6 +98,7 @@ namespace SelsaRen.Build.Tests
 
             Assert.Equal(0, Run(out _, "Secret1", "/pt:udb", "/st:sf", "/sn:" + folder, "/ot:db", "/d:Shop"));
 
+            Assert.Contains("Print 'Backing up database Shop'", Log("master"));
             string backup = File.ReadAllText(Directory.GetFiles(Path.Combine(m_data, "Backup")).Single());
             Assert.Contains("Name=\"GetOrders\"", backup);
             Assert.DoesNotContain("CustomerOrders", backup);

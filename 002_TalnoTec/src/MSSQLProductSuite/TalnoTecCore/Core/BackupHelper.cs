@@ -93,7 +93,7 @@ namespace SelsaRen.Build.Core
         /// <returns>Returns comment text</returns>
         public string GetComment(string commentText)
         {
-            if (m_options.ScriptComments)
+            if (!m_options.ScriptComments)
                 return string.Empty;
 
             StringBuilder result = new StringBuilder();
@@ -119,7 +119,7 @@ namespace SelsaRen.Build.Core
         /// <returns>Returns print text</returns>
         public string GetPrint(string printText)
         {
-            if (m_options.ScriptPrint)
+            if (!m_options.ScriptPrint)
                 return string.Empty;
 
             StringBuilder result = new StringBuilder();

@@ -98,7 +98,7 @@ namespace SelsaRen.Build.Core
         /// </summary>
         protected string AppName
         {
-            get { return xe.Attributes["Application"].ToString(); }
+            get { return (xe.Attributes["Application"] ?? m_doc.CreateAttribute("Application")).Value; }
             set { xe.SetAttribute("Application", value); }
         }
 
@@ -562,6 +562,8 @@ namespace SelsaRen.Build.Core
         protected void ValidationHandler(object sender, ValidationEventArgs args)
         {
             Exception argsEx = new Exception("Invalid project format");
+            if (args.Severity == XmlSeverityType.Error)
+                throw argsEx;
         }
 
         /// <summary>

@@ -141,7 +141,8 @@ namespace SelsaRen.Build.UI.Forms
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
 			base.OnClosing(e);
-			this.Cancel();
+			if(this.DialogResult!=DialogResult.OK)
+				this.Cancel();
 		}
 
 		private void Cancel()
@@ -307,7 +308,8 @@ namespace SelsaRen.Build.UI.Forms
 			{
 				if(!this.outputOptions.SaveOptions(false))
 					return;
-				CheckAndSaveProject();
+				if(!CheckAndSaveProject())
+					return;
 				this.MakeFinish();
 
 				this.DialogResult=DialogResult.OK;

@@ -120,11 +120,11 @@ namespace SelsaRen.Build.UI.Controls
 
             if (Project.Options.Backup)
             {
-                Project.Options.BackupPath = rbUseDefaultDir.Checked ? folder : txtFolder.Text;
+                Project.Options.BackupPath = rbUseDefaultDir.Checked ? string.Empty : txtFolder.Text;
 
                 try
                 {
-                    DirectoryInfo d = new DirectoryInfo(Project.Options.BackupPath);
+                    DirectoryInfo d = new DirectoryInfo(rbUseDefaultDir.Checked ? folder : Project.Options.BackupPath);
                     if (!d.Exists)
                     {
                         if (!silentMode)

@@ -255,20 +255,24 @@ namespace SelsaRen.Build.Core
                             {
                                 var values = new object[ddr.FieldCount];
                                 ddr.GetValues(values);
-                                if (updatingDataTable.Columns.Count > i && updatingDataTable.Columns[i].ReadOnly)
+                                for (int c = 0; c < updatingDataTable.Columns.Count; c++)
                                 {
-                                    updatingDataTable.Columns[i].ReadOnly = false;
-                                    readOnlyUpdatingTableColumns.Add(i);
+                                    if (updatingDataTable.Columns[c].ReadOnly)
+                                    {
+                                        updatingDataTable.Columns[c].ReadOnly = false;
+                                        readOnlyUpdatingTableColumns.Add(c);
+                                    }
                                 }
-                                if (updatingDataTable.Rows[i].RowState == DataRowState.Deleted)
+                                var targetRow = FindMatchingRow(updatingDataTable, masterDataTable.PrimaryKey, masterDataTable.Rows[i], i);
+                                if (targetRow == null)
                                 {
                                     i++;
                                     DisplayMessage("Updating table...", i, false, ProgressBarAction.SetStepProgress);
                                     continue;
                                 }
-                                if (!ArraysEqual(updatingDataTable.Rows[i].ItemArray, values))
+                                if (!ArraysEqual(targetRow.ItemArray, values))
                                 {
-                                    updatingDataTable.Rows[i].ItemArray = values;
+                                    targetRow.ItemArray = values;
                                 }
                                 DisplayMessage("Updating table...", i, false, ProgressBarAction.SetStepProgress);
                                 i++;
@@ -326,6 +330,21 @@ namespace SelsaRen.Build.Core
             
             if(!BuildProcessor.IsConsole)
                 StaticDataMessages.addMessage(message);
+        }
+
+        private static DataRow FindMatchingRow(DataTable table, DataColumn[] keyColumns, DataRow masterRow, int index)
+        {
+            if (keyColumns.Length == 0)
+            {
+                var indexRow = table.Rows[index];
+                return indexRow.RowState == DataRowState.Deleted ? null : indexRow;
+            }
+            foreach (DataRow row in table.Rows)
+            {
+                if (row.RowState != DataRowState.Deleted && keyColumns.All(k => Equals(row[k.ColumnName], masterRow[k])))
+                    return row;
+            }
+            return null;
         }
 
         private static bool ArraysEqual<T>(T[] a1, T[] a2)

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using SelsaRen.Build.Core;
 using SelsaRen.Build.UI.Forms;
 using SelsaRen.Build.UI.Progress;
 using SelsaRen.Common.UI;
+using SelsaRen.Common.Scripting;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
@@ -23,6 +25,7 @@ namespace SelsaRen.Build.UI.Controls.Input
     public partial class Summaries : DevExpress.XtraEditors.XtraUserControl
     {
         private readonly RepositoryItemTextEdit te = new RepositoryItemTextEdit();
+        private readonly Dictionary<SqlObjClass, RepositoryItemTextEdit> captionEdits = new Dictionary<SqlObjClass, RepositoryItemTextEdit>();
         public Summaries()
         {
             InitializeComponent();
@@ -31,6 +34,7 @@ namespace SelsaRen.Build.UI.Controls.Input
             bbExpand.Visibility = BarItemVisibility.Never;
             bbCollapse.Visibility = BarItemVisibility.Never;
             gvMain.CustomDrawCell += GvMain_CustomDrawCell;
+            gvMain.CustomRowCellEdit += GvMain_CustomRowCellEdit;
             gcSummaries.RepositoryItems.Add(te);
         }
 
@@ -315,17 +319,35 @@ namespace SelsaRen.Build.UI.Controls.Input
         #region DevEx
 
         /// <summary>
-        /// Sets the object image shown next to the caption cell.
+        /// Assigns the default editor of the caption column.
         /// </summary>
         private void GvMain_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            if (e.Column.FieldName.Equals("Caption"))
+            if (e.Column.FieldName.Equals("Caption") && e.Column.ColumnEdit != te)
             {
                 e.Column.ColumnEdit = te;
-                Summary row = gvMain.GetRow(e.RowHandle) as Summary;
-                if (row != null)
-                    te.ContextImage = CatalogObject.GetImage(row.TopObject.ObjectClass);
             }
+        }
+
+        /// <summary>
+        /// Sets the object image shown next to the caption cell.
+        /// </summary>
+        private void GvMain_CustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
+        {
+            if (!e.Column.FieldName.Equals("Caption"))
+                return;
+            Summary row = gvMain.GetRow(e.RowHandle) as Summary;
+            if (row == null)
+                return;
+            RepositoryItemTextEdit item;
+            if (!captionEdits.TryGetValue(row.TopObject.ObjectClass, out item))
+            {
+                item = new RepositoryItemTextEdit();
+                item.ContextImage = CatalogObject.GetImage(row.TopObject.ObjectClass);
+                gcSummaries.RepositoryItems.Add(item);
+                captionEdits.Add(row.TopObject.ObjectClass, item);
+            }
+            e.RepositoryItem = item;
         }
 
         #endregion

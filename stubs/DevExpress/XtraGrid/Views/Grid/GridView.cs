@@ -1,7 +1,8 @@
 // Stands in for DevExpress WinForms (DevExpress.XtraGrid.Views.Grid): the grid view, which fills its grid control's
 // DataGridView with the rows of the data source: sorted, grouped by the columns' GroupIndex (group rows that expand
 // and collapse), with display texts asked from CustomColumnDisplayText (the <image=...> tags of DevExpress HTML are
-// dropped), unbound values from CustomUnboundColumnData and custom drawing by CustomDrawCell and CustomDrawGroupRow.
+// dropped), unbound values from CustomUnboundColumnData, cell editors from CustomRowCellEdit and custom drawing by
+// CustomDrawCell and CustomDrawGroupRow.
 // Row handles: data rows are numbered 0.. in data source order, group rows -1, -2, ... With MultiSelect the selection
 // is a set of data rows, shown and changed by a check box column in CheckBoxRowSelect mode; otherwise the selected row
 // is the focused one.
@@ -38,6 +39,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         RowFocus,
         RowFullFocus
     }
+
+    /// <summary>Asks for the editor of one cell; the column's editor unless a handler sets another.</summary>
+    public class CustomRowCellEditEventArgs : EventArgs
+    {
+        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            RepositoryItem = repositoryItem;
+        }
+
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public RepositoryItem RepositoryItem { get; set; }
+    }
+
+    public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
     public class GridOptionsBehavior
     {
@@ -112,6 +130,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -312,7 +331,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (gridColumn.Tag is GridColumn column)
                 {
                     grid.AutoResizeColumn(gridColumn.Index, DataGridViewAutoSizeColumnMode.AllCells);
-                    if ((column.ColumnEdit as RepositoryItemTextEdit)?.ContextImage != null)
+                    if (Enumerable.Range(0, m_rows.Count).Any(handle => (CellEdit(handle, column) as RepositoryItemTextEdit)?.ContextImage != null))
                     {
                         gridColumn.Width += 20;
                     }
@@ -664,7 +683,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
             var args = new RowCellCustomDrawEventArgs(column, handle, e.CellBounds, new GraphicsCache(e.Graphics), e.FormattedValue as string);
             CustomDrawCell?.Invoke(this, args);
-            var image = (column.ColumnEdit as RepositoryItemTextEdit)?.ContextImage;
+            var image = (CellEdit(handle, column) as RepositoryItemTextEdit)?.ContextImage;
             if (args.Handled)
             {
                 e.Handled = true;
@@ -682,6 +701,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                     TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 e.Handled = true;
             }
+        }
+
+        /// <summary>The editor of a cell: the column's, unless a CustomRowCellEdit handler gives another.</summary>
+        private RepositoryItem CellEdit(int handle, GridColumn column)
+        {
+            var args = new CustomRowCellEditEventArgs(handle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, args);
+            return args.RepositoryItem;
         }
 
         /// <summary>Group rows are painted whole: by the CustomDrawGroupRow handlers or else by the group row painter.</summary>

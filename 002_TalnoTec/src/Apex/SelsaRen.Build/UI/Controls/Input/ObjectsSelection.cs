@@ -43,6 +43,11 @@ namespace SelsaRen.Build.UI.Controls.Input
         private readonly DevExpress.XtraEditors.Repository.RepositoryItemTextEdit te = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
 
         /// <summary>
+        /// Text editors with the image of an object class
+        /// </summary>
+        private readonly Dictionary<SqlObjClass, DevExpress.XtraEditors.Repository.RepositoryItemTextEdit> classEdits = new Dictionary<SqlObjClass, DevExpress.XtraEditors.Repository.RepositoryItemTextEdit>();
+
+        /// <summary>
         /// Constructor
         /// </summary>
         public ObjectsSelection()
@@ -50,6 +55,7 @@ namespace SelsaRen.Build.UI.Controls.Input
             this.InitializeComponent();
             SetIcons();
             gcObjects.RepositoryItems.Add(te);
+            gvMain.CustomRowCellEdit += GvMain_CustomRowCellEdit;
             gcObjects.AllowRestoreSelectionAndFocusedRow = DefaultBoolean.True;
             InitImages();
         }
@@ -422,13 +428,25 @@ namespace SelsaRen.Build.UI.Controls.Input
             if (e.Column.FieldName.Equals("Name"))
             {
                 e.Column.ColumnEdit = te;
-                CatalogObject obj = gvMain.GetRow(e.RowHandle) as CatalogObject;
-                if (obj != null)
-                {
-                    te.ContextImage = CatalogObject.GetImage(obj.ObjClass);
-                }
-
             }
+        }
+
+        /// <summary>
+        /// Sets the object image shown next to the name cell
+        /// </summary>
+        private void GvMain_CustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
+        {
+            CatalogObject obj = gvMain.GetRow(e.RowHandle) as CatalogObject;
+            if (!e.Column.FieldName.Equals("Name") || obj == null)
+                return;
+            DevExpress.XtraEditors.Repository.RepositoryItemTextEdit item;
+            if (!classEdits.TryGetValue(obj.ObjClass, out item))
+            {
+                item = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit { ContextImage = CatalogObject.GetImage(obj.ObjClass) };
+                gcObjects.RepositoryItems.Add(item);
+                classEdits.Add(obj.ObjClass, item);
+            }
+            e.RepositoryItem = item;
         }
 
         /// <summary>

@@ -127,6 +127,11 @@ namespace SelsaRen.Build.UI.Controls.Output
         {
             if(sender is DevExpress.XtraEditors.CheckEdit ch && ch.Checked)
             {
+                if (Project.Options.SourceType != DataSourceType.SourceControl)
+                {
+                    ch.Checked = false;
+                    return;
+                }
                 Project.Options.DatabaseCreation = DatabaseCreation.SourceControl;
                 rbScript.Checked = !ch.Checked;
                 rbConfiguration.Checked = !ch.Checked;

@@ -82,7 +82,13 @@ namespace SelsaRen.Build.Core.Datasources
       {
         m_catalog.Scripting.Reload();
       }
-      catch { }
+      catch (Exception ex)
+      {
+        Logger.Info(ex.Message, ex.StackTrace, ex.InnerException);
+        m_catalog.Scripting.OnInitProgress -= ScriptingOnInitProgress;
+        source.OnParseError -= ProcessParseErrors;
+        throw;
+      }
 
       BuildProcessor.Instance.WriteVerboseLine("Loading database settings info...");
       LoadDatabaseSettingsInfo(m_sourceControlSettings.WorkingFolder);

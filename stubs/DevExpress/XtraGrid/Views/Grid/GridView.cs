@@ -224,6 +224,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             return rowHandle >= 0 && rowHandle < m_rows.Count ? m_rows[rowHandle] : null;
         }
 
+        /// <summary>Row handles here are data source indexes, whatever the sorting.</summary>
+        public int GetDataSourceRowIndex(int rowHandle)
+        {
+            return rowHandle;
+        }
+
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            return dataSourceIndex;
+        }
+
         public object GetFocusedRow()
         {
             return GetRow(m_focusedRowHandle);

@@ -157,13 +157,13 @@ namespace SelsaRen.Build.UI.Controls.Input
             {
                 try
                 {
-                    int selectedRow = gvMain.GetSelectedRows()[0];
+                    int selectedRow = gvMain.GetDataSourceRowIndex(gvMain.GetSelectedRows()[0]);
                     string oldScript = Project.Options.OptionalScripts[selectedRow];
                     Project.Options.OptionalScripts[selectedRow] = Project.Options.OptionalScripts[selectedRow + 1];
                     Project.Options.OptionalScripts[selectedRow + 1] = oldScript;
                     needReload = true;
                     LoadOptions();
-                    gvMain.FocusedRowHandle = (selectedRow + 1);
+                    gvMain.FocusedRowHandle = gvMain.GetRowHandle(selectedRow + 1);
                 }
                 catch { }
             }
@@ -180,13 +180,13 @@ namespace SelsaRen.Build.UI.Controls.Input
             {
                 try
                 {
-                    int selectedRow = gvMain.GetSelectedRows()[0];
+                    int selectedRow = gvMain.GetDataSourceRowIndex(gvMain.GetSelectedRows()[0]);
                     string oldScript = Project.Options.OptionalScripts[selectedRow];
                     Project.Options.OptionalScripts[selectedRow] = Project.Options.OptionalScripts[selectedRow - 1];
                     Project.Options.OptionalScripts[selectedRow - 1] = oldScript;
                     needReload = true;
                     LoadOptions();
-                    gvMain.FocusedRowHandle = (selectedRow - 1);
+                    gvMain.FocusedRowHandle = gvMain.GetRowHandle(selectedRow - 1);
                 }
                 catch { }
             }

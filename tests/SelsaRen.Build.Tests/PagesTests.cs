@@ -130,6 +130,22 @@ namespace SelsaRen.Build.Tests
             Assert.Equal(loaded.Objects.Select(o => o.Key).OrderBy(k => k), reloaded.Objects.Select(o => o.Key).OrderBy(k => k));
         }
 
+        [Fact]
+        public void ExportDataSource_ASnapshotOfNonAsciiScriptsReadsBack()
+        {
+            string folder = TestFolders.Create();
+            string source = Path.Combine(folder, "source.sql"), snapshot = Path.Combine(folder, "export.axsnp");
+            File.WriteAllText(source, "CREATE PROCEDURE dbo.P1 AS SELECT N'" + new string('中', 3000) + "' AS Name\r\nGO\r\n");
+            Scripting loaded = Load(new[] { source });
+
+            Snapshot.SaveSnapshot(loaded, snapshot);
+            var reloaded = new Scripting();
+            reloaded.Init(MetadataSource.FromSnapshot(snapshot));
+            reloaded.Reload();
+
+            Assert.Equal(loaded.Objects.Select(o => o.Key), reloaded.Objects.Select(o => o.Key));
+        }
+
         /// <summary>
         /// Starts a wizard as the ribbon's button does, and returns it with the main window's new project
         /// </summary>

@@ -81,9 +81,10 @@ namespace SelsaRen.Build.Core
                                     break;
                                 }
 
-                                int outputLength = Encoding.UTF8.GetBytes(charBuffer, 0, count, buffer, 0);
+                                byte[] utf8Bytes = Encoding.UTF8.GetBytes(charBuffer, 0, count);
+                                int outputLength = utf8Bytes.Length;
 
-                                compressorStream.Write(buffer, 0, outputLength);
+                                compressorStream.Write(utf8Bytes, 0, outputLength);
 
                                 outputLength = Encoding.Unicode.GetBytes(charBuffer, 0, count, buffer, 0);
 
@@ -151,6 +152,7 @@ namespace SelsaRen.Build.Core
             {
                 //this could happen in case some object was altered while creating snapshot
                 //the whole operation will fail with this exception
+                throw;
             }
         }
 

@@ -124,6 +124,7 @@ namespace SelsaRen.Build.Tests
                 "INSERT INTO Sales.Customer", "INSERT INTO Sales.Address" }, text.IndexOf);
             Assert.DoesNotContain(-1, positions);
             Assert.Equal(positions, positions.OrderBy(p => p));
+            Assert.Contains("VALUES (1, N'Ann')" + Environment.NewLine + "GO", text);
             Assert.DoesNotContain("INSERT INTO", File.ReadAllText(plain));
         }
     }

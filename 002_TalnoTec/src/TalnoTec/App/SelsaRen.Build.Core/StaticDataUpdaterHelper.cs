@@ -92,7 +92,8 @@ namespace SelsaRen.Build.Core
 
                     foreach (string command in commands)
                     {
-                        builder.Append(command);
+                        builder.AppendLine(command);
+                        builder.AppendLine("GO");
                     }
                 }
             }

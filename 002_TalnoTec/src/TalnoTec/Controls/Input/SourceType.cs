@@ -269,9 +269,14 @@ namespace SelsaRen.Build.UI.Controls.Input
         }
         private void btnSnapshot_Click(object sender, EventArgs e)
         {
-            btnSnapshot.Text = DialogHelper.ShowOpenFileDialog(this,
+            string filePath = DialogHelper.ShowOpenFileDialog(this,
                    GuiStrings.SelectSnapshotFile, SELSAREN_SNAPSHOT_FILES_ALL_FILES, "",
                    GuiOptions.Instance.LastUsedBrowseFolder);
+
+            if (!string.IsNullOrEmpty(filePath))
+            {
+                btnSnapshot.Text = filePath;
+            }
 
             Options.SnapshotPath = btnSnapshot.Text;
             m_isSourcePathSelected = !string.IsNullOrEmpty(btnSnapshot.Text);

@@ -324,6 +324,7 @@ namespace SelsaRen.Build.Core
                 case SqlObjClass.XmlSchemaCollection:
                 case SqlObjClass.Synonym:
                 case SqlObjClass.Queue:
+                case SqlObjClass.Sequence:
                     return true;
                 default:
                     return false;

@@ -176,7 +176,7 @@ namespace SelsaRen.Build.Console
             ProjectType = new CliStringSwitch("pt", "project_type", "Specifies project type (\"build_db\"" +
                 "if omitted): build_db[bdb] - Build a new database update_db[udb] - Update an existing " +
                 "database consolidate_scripts[cs] - Consolidate scripts \tArguments cannot be combined."
-                , "bulid_db", true);
+                , "build_db", true);
             m_catSpecific.Add(ProjectType);
 
             OutputType = new CliStringSwitch("ot", "output_type", "Specifies output type (\"db\" if omitted) " +

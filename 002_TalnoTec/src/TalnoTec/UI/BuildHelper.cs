@@ -420,7 +420,7 @@ namespace SelsaRen.Build.UI
 
 			if (!BuildProcessor.IsConsole)
 			{
-				if (Catalog.Project.Options.OutputActionType == OutputActionType.CreateAndExecute)
+				if (Catalog.Project.Options.OutputActionType == OutputActionType.CreateAndExecute && File.Exists(Catalog.Project.Options.NetName))
 				{
 					try
 					{
@@ -472,8 +472,17 @@ namespace SelsaRen.Build.UI
 			{
 				s.Save();
 			}
-			catch
-			{}
+			catch (Exception x)
+			{
+				if (!BuildProcessor.IsConsole)
+				{
+					MetroMessage.Warning(MainForm.Instance, x.Message);
+				}
+				else
+				{
+					throw;
+				}
+			}
 		}
 
 		/// <summary>
@@ -610,10 +619,10 @@ namespace SelsaRen.Build.UI
 			{
 				if (GuiOptions.Instance.IsOtherEditor)
 				{
-					GetInstantiatedCmdLine(GuiOptions.Instance.OtherEditorArguments, c, fileName);
+					string editorArguments = GetInstantiatedCmdLine(GuiOptions.Instance.OtherEditorArguments, c, fileName);
 					try
 					{
-						Process.Start(GuiOptions.Instance.OtherEditorString, fileName);
+						Process.Start(GuiOptions.Instance.OtherEditorString, string.IsNullOrEmpty(editorArguments) ? fileName : editorArguments);
 					}
 					catch (Win32Exception)
 					{

@@ -96,7 +96,35 @@ namespace SelsaRen.Build.UI.Controls.Output
         /// </summary>
         private string FileFolder
         {
-            get { return string.IsNullOrEmpty(beFile.Text) ? string.Empty : Path.GetDirectoryName(beFile.Text); }
+            get
+            {
+                try
+                {
+                    return string.IsNullOrEmpty(beFile.Text) ? string.Empty : Path.GetDirectoryName(beFile.Text);
+                }
+                catch (ArgumentException)
+                {
+                    return string.Empty;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the name of the script file
+        /// </summary>
+        private string ScriptFileName
+        {
+            get
+            {
+                try
+                {
+                    return Path.GetFileName(beFile.Text);
+                }
+                catch (ArgumentException)
+                {
+                    return string.Empty;
+                }
+            }
         }
 
         #endregion
@@ -174,7 +202,7 @@ namespace SelsaRen.Build.UI.Controls.Output
         private void beFile_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             string path = DialogHelper.ShowSaveFileDialog(this, GuiStrings.SaveScriptToFile, SQL_FILTER,
-                Path.GetFileName(beFile.Text), FileFolder);
+                ScriptFileName, FileFolder);
             if (!string.IsNullOrEmpty(path))
             {
                 beFile.Text = path;

@@ -829,6 +829,9 @@ namespace SelsaRen.Build.UI.Forms
       ((System.ComponentModel.ISupportInitialize)(this.navigationFrame)).EndInit();
       this.navigationFrame.ResumeLayout(false);
       this.navigationFrame.PerformLayout();
+      this.npBuild.ResumeLayout(false);
+      this.npOutput.ResumeLayout(false);
+      this.npOutput.PerformLayout();
       this.npGeneral.ResumeLayout(false);
       this.npGeneral.PerformLayout();
       ((System.ComponentModel.ISupportInitialize)(this.rgStartup.Properties)).EndInit();

@@ -129,7 +129,7 @@ namespace SelsaRen.Common.ScriptMetadata
                     {
                         tables.Add(r.GetString(0));
                     }
-                    else
+                    else if (!r.IsDBNull(2))
                     {
                         sb.Append(r.GetString(2) + "\r\nGO\r\n");
                     }

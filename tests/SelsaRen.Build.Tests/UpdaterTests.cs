@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Reflection;
+using System.Diagnostics;
 using SelsaRen.Common.Updater.Logging;
 using Xunit;
 
@@ -9,10 +9,17 @@ namespace SelsaRen.Build.Tests
     [Collection("Logger")]
     public class UpdaterTests
     {
-        static void RunUpdater()
+        /// <summary>Runs Updater.exe from its own folder, with the install folder as the current folder</summary>
+        static void RunUpdater(string install)
         {
-            var start = Assembly.Load("Updater").GetType("SelsaRen.Common.UI.Forms.UpdaterStart").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-            start.Invoke(null, null);
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(TestFolders.BinFolder, "Updater.exe") + "\"") { WorkingDirectory = install, UseShellExecute = false };
+            using (Process updater = Process.Start(start))
+            {
+                if (!updater.WaitForExit(60000))
+                {
+                    updater.Kill();
+                }
+            }
         }
 
         [Fact]
@@ -23,16 +30,12 @@ namespace SelsaRen.Build.Tests
             string name = "staged-" + Guid.NewGuid().ToString("N") + ".txt";
             Directory.CreateDirectory(staged);
             File.WriteAllText(Path.Combine(staged, name), "new version");
-            File.Copy(Path.Combine(TestFolders.BinFolder, "SelsaRen.Common.AppUpdater.dll"), Path.Combine(install, "SelsaRen.Common.AppUpdater.dll"));
-            string previous = Environment.CurrentDirectory;
             try
             {
-                Environment.CurrentDirectory = install;
-                RunUpdater();
+                RunUpdater(install);
             }
             finally
             {
-                Environment.CurrentDirectory = previous;
                 File.Delete(Path.Combine(staged, name));
             }
             Assert.Equal("new version", File.ReadAllText(Path.Combine(install, name)));

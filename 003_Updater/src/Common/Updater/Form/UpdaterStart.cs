@@ -17,10 +17,10 @@ namespace SelsaRen.Common.UI.Forms
             {
                 Application.EnableVisualStyles();
                 //load assembly with Updater dialog
-                if (File.Exists(Environment.CurrentDirectory + "\\" + "SelsaRen.Common.AppUpdater.dll"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "SelsaRen.Common.AppUpdater.dll")))
                 {
                     Form mainform = null;
-                    Assembly _assembly = Assembly.LoadFile(Environment.CurrentDirectory + "\\" + "SelsaRen.Common.AppUpdater.dll");
+                    Assembly _assembly = Assembly.LoadFile(Path.Combine(Application.StartupPath, "SelsaRen.Common.AppUpdater.dll"));
                     foreach (Type _type in _assembly.GetTypes())
                     {
                         //create instance of class  FileCopier

@@ -8,6 +8,7 @@ using SelsaRen.Build.Core;
 using SelsaRen.Build.Core.Enums;
 using SelsaRen.Build.UI.Controls.Output;
 using SelsaRen.Build.UI.Forms;
+using SelsaRen.Common.MsSQL.Db;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.ScriptMetadata;
 using Xunit;
@@ -96,6 +97,24 @@ namespace SelsaRen.Build.Tests
         }
 
         [Fact]
+        public void OpenProject_TheWizardGetsTheSavedDatabaseConnection()
+        {
+            string file = Path.Combine(TestFolders.Create(), "shop.axbd");
+            var saved = new BuildProject();
+            saved.New();
+            saved.ProjectType = ProjectType.BuildDatabase;
+            saved.Options.DatabaseConnection = new MsSQLConnectionInfo { ServerName = "127.0.0.1,14330", DatabaseName = "Shop", TrustedConnection = false,
+                Login = "sa", Password = "Secret1", StoreEncryptedPassword = true };
+            saved.Save(file);
+            StartWizard(ProjectType.BuildDatabase, "buildWizard", out BuildProject project);
+
+            project.LoadFromFile(file);
+
+            MsSQLConnectionInfo connection = ProjectOptions.Instance.DatabaseConnection;
+            Assert.Equal(new[] { "127.0.0.1,14330", "Shop", "sa", "Secret1" }, new[] { connection.ServerName, connection.DatabaseName, connection.Login, connection.Password });
+        }
+
+        [Fact]
         public void ExportDataSource_TheScriptFolderHoldsEveryObject()
         {
             string folder = TestFolders.Create();
@@ -109,6 +128,22 @@ namespace SelsaRen.Build.Tests
 
             Assert.Equal(3, reloaded.Objects.Count);
             Assert.Equal(loaded.Objects.Select(o => o.Key).OrderBy(k => k), reloaded.Objects.Select(o => o.Key).OrderBy(k => k));
+        }
+
+        [Fact]
+        public void ExportDataSource_ASnapshotOfNonAsciiScriptsReadsBack()
+        {
+            string folder = TestFolders.Create();
+            string source = Path.Combine(folder, "source.sql"), snapshot = Path.Combine(folder, "export.axsnp");
+            File.WriteAllText(source, "CREATE PROCEDURE dbo.P1 AS SELECT N'" + new string('中', 3000) + "' AS Name\r\nGO\r\n");
+            Scripting loaded = Load(new[] { source });
+
+            Snapshot.SaveSnapshot(loaded, snapshot);
+            var reloaded = new Scripting();
+            reloaded.Init(MetadataSource.FromSnapshot(snapshot));
+            reloaded.Reload();
+
+            Assert.Equal(loaded.Objects.Select(o => o.Key), reloaded.Objects.Select(o => o.Key));
         }
 
         /// <summary>

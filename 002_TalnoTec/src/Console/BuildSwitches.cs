@@ -219,7 +219,7 @@ namespace SelsaRen.Build.Console
                 "post-deployment script file path, along with the \".sql\" extension");
             m_catSpecific.Add(OptionalScripts);
 
-            OutputElements = new CliEnumSwitch("oe", "output_elements", "A set of the output elements options:", typeof(Sfs), Sfs.Default);
+            OutputElements = new CliEnumSwitch("oe", "output_elements", "A set of the output elements options:", typeof(OutputElement), OutputElement.Default);
 
             m_catSpecific.Add(OutputElements);
 
@@ -546,7 +546,7 @@ namespace SelsaRen.Build.Console
         /// Output elements of the build script header
         /// </summary>
         [Flags]
-        private enum Sfs
+        private enum OutputElement
         {
             [CliAlias("n")]
             None = 0,

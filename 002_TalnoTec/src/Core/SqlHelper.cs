@@ -224,13 +224,13 @@ namespace SelsaRen.Build.Core
 				}
 
 				var sql2008Fg = fg as Sql2008FileGroup;
-				string fileStthe = sql2008Fg != null && sql2008Fg.IsFileStream ? "CONTAINS FILESTREAM" : "";
+				string fileStream = sql2008Fg != null && sql2008Fg.IsFileStream ? "CONTAINS FILESTREAM" : "";
 
 				tw.WriteLine(
 					"ALTER DATABASE {0} ADD FILEGROUP {1} {2}", 
 					db,
 					fg.Name,
-					fileStthe);
+					fileStream);
 				tw.WriteLine();
 
 				var add = new StringBuilder();

@@ -213,7 +213,7 @@ namespace SelsaRen.Build.Core.Datasources
           {
             if (m_sourceControlSettings.SourceControlType.Contains("Team Foundation Server"))
             {
-              //Retrieval by label cannot overwrite read-only files - SCF-281
+              //Retrieval by label cannot overwrite read-only files
               IOHelper.CleanDirectory(m_sourceControlSettings.WorkingFolder, true);
               sourceControl.Implementor.RemoveMapping(m_sourceControlSettings.WorkingFolder);
             }

@@ -8,7 +8,6 @@ namespace SelsaRen.Build.UI.Forms
     /// Custom logon form that enables control for connecting to ADO.NET data sources that do not support SQL Server access
     /// This is needed because in case of ADO.NET data source SQL Data Tools cannot be used for localDB connection and that's why 
     /// logon with FormLogonEx require SQL Server Ado.Net support
-    /// Service desk issue #15473
     /// </summary>
     public class FormLogonEx2 : FormLogonEx
     {

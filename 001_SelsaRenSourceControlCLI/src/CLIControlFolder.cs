@@ -233,12 +233,11 @@ namespace SelsaRen.SourceControl.CLI
             if (!response.IsError)
             {
                 //When we add a folder it refreshes the source control
-                ((ISourceControlFolder) this).Items = null;
+                Items = null;
 
                 var path = new DirectoryInfo(name);
 
-                var items = this;
-                foreach (var item in items.Items)
+                foreach (var item in Items)
                 {
                     if (StringHelper.CompareIgnoreCase(path.Name, item.Name))
                     {
@@ -585,7 +584,7 @@ namespace SelsaRen.SourceControl.CLI
                 var itemLocalPath = PathHelper.Combine(localPath, item.Name, PathNormalizeType.ToLocal);
                 if (item is CLIControlFolder && recursive == true)
                 {
-                    GetResponseForGetFolderWithOutOverwrite((ISourceControlFolder)(item as CLIControlFolder), itemLocalPath, true, ref response);
+                    GetResponseForGetFolderWithOutOverwrite((CLIControlFolder)item, itemLocalPath, true, ref response);
                 }
                 else if (File.Exists(itemLocalPath) || Directory.Exists(itemLocalPath))
                 {

@@ -45,7 +45,7 @@ namespace SelsaRen.Build.UI.Controls.Input
         /// <summary>
         /// Text editors with the image of an object class
         /// </summary>
-        private readonly Dictionary<SqlObjClass, DevExpress.XtraEditors.Repository.RepositoryItemTextEdit> classEdits = new Dictionary<SqlObjClass, DevExpress.XtraEditors.Repository.RepositoryItemTextEdit>();
+        private readonly ObjectClassEdits classEdits;
 
         /// <summary>
         /// Constructor
@@ -53,6 +53,7 @@ namespace SelsaRen.Build.UI.Controls.Input
         public ObjectsSelection()
         {
             this.InitializeComponent();
+            classEdits = new ObjectClassEdits(gcObjects);
             SetIcons();
             gcObjects.RepositoryItems.Add(te);
             gvMain.CustomRowCellEdit += GvMain_CustomRowCellEdit;
@@ -436,17 +437,11 @@ namespace SelsaRen.Build.UI.Controls.Input
         /// </summary>
         private void GvMain_CustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
         {
-            CatalogObject obj = gvMain.GetRow(e.RowHandle) as CatalogObject;
-            if (!e.Column.FieldName.Equals("Name") || obj == null)
+            if (!e.Column.FieldName.Equals("Name"))
                 return;
-            DevExpress.XtraEditors.Repository.RepositoryItemTextEdit item;
-            if (!classEdits.TryGetValue(obj.ObjClass, out item))
-            {
-                item = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit { ContextImage = CatalogObject.GetImage(obj.ObjClass) };
-                gcObjects.RepositoryItems.Add(item);
-                classEdits.Add(obj.ObjClass, item);
-            }
-            e.RepositoryItem = item;
+            CatalogObject obj = gvMain.GetRow(e.RowHandle) as CatalogObject;
+            if (obj != null)
+                e.RepositoryItem = classEdits.Get(obj.ObjClass);
         }
 
         /// <summary>

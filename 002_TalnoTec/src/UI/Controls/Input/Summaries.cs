@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using SelsaRen.Build.Core;
 using SelsaRen.Build.UI.Forms;
 using SelsaRen.Build.UI.Progress;
 using SelsaRen.Common.UI;
-using SelsaRen.Common.Scripting;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
@@ -25,10 +23,11 @@ namespace SelsaRen.Build.UI.Controls.Input
     public partial class Summaries : DevExpress.XtraEditors.XtraUserControl
     {
         private readonly RepositoryItemTextEdit te = new RepositoryItemTextEdit();
-        private readonly Dictionary<SqlObjClass, RepositoryItemTextEdit> captionEdits = new Dictionary<SqlObjClass, RepositoryItemTextEdit>();
+        private readonly ObjectClassEdits captionEdits;
         public Summaries()
         {
             InitializeComponent();
+            captionEdits = new ObjectClassEdits(gcSummaries);
             SetIcons();
 
             bbExpand.Visibility = BarItemVisibility.Never;
@@ -337,17 +336,8 @@ namespace SelsaRen.Build.UI.Controls.Input
             if (!e.Column.FieldName.Equals("Caption"))
                 return;
             Summary row = gvMain.GetRow(e.RowHandle) as Summary;
-            if (row == null)
-                return;
-            RepositoryItemTextEdit item;
-            if (!captionEdits.TryGetValue(row.TopObject.ObjectClass, out item))
-            {
-                item = new RepositoryItemTextEdit();
-                item.ContextImage = CatalogObject.GetImage(row.TopObject.ObjectClass);
-                gcSummaries.RepositoryItems.Add(item);
-                captionEdits.Add(row.TopObject.ObjectClass, item);
-            }
-            e.RepositoryItem = item;
+            if (row != null)
+                e.RepositoryItem = captionEdits.Get(row.TopObject.ObjectClass);
         }
 
         #endregion

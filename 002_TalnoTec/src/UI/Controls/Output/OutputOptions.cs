@@ -96,17 +96,7 @@ namespace SelsaRen.Build.UI.Controls.Output
         /// </summary>
         private string FileFolder
         {
-            get
-            {
-                try
-                {
-                    return string.IsNullOrEmpty(beFile.Text) ? string.Empty : Path.GetDirectoryName(beFile.Text);
-                }
-                catch (ArgumentException)
-                {
-                    return string.Empty;
-                }
-            }
+            get { return FilePart(Path.GetDirectoryName); }
         }
 
         /// <summary>
@@ -114,17 +104,7 @@ namespace SelsaRen.Build.UI.Controls.Output
         /// </summary>
         private string ScriptFileName
         {
-            get
-            {
-                try
-                {
-                    return Path.GetFileName(beFile.Text);
-                }
-                catch (ArgumentException)
-                {
-                    return string.Empty;
-                }
-            }
+            get { return FilePart(Path.GetFileName); }
         }
 
         #endregion
@@ -193,6 +173,23 @@ namespace SelsaRen.Build.UI.Controls.Output
         private void UpdateEnabled()
         {
             beFile.Enabled = WritesFile;
+        }
+
+        /// <summary>
+        /// Gets a part of the script path shown, empty for no path or a path with characters not allowed in paths
+        /// </summary>
+        /// <param name="part">Path.GetDirectoryName or Path.GetFileName</param>
+        /// <returns>The part</returns>
+        private string FilePart(Func<string, string> part)
+        {
+            try
+            {
+                return string.IsNullOrEmpty(beFile.Text) ? string.Empty : part(beFile.Text);
+            }
+            catch (ArgumentException)
+            {
+                return string.Empty;
+            }
         }
 
         #endregion

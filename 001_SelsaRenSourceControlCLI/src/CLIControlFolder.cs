@@ -200,9 +200,7 @@ namespace SelsaRen.SourceControl.CLI
                     return existsResponse;
             }
 
-            if (!string.IsNullOrEmpty(localPath) && !StringHelper.CompareIgnoreCase(PathHelper.Normalize(localPath, PathNormalizeType.ToLocal
-                                                                   | PathNormalizeType.EndBackSlash
-                                                                   | PathNormalizeType.FirstChar), LocalPath))
+            if (!string.IsNullOrEmpty(localPath) && !StringHelper.CompareIgnoreCase(NormalizeLocalPath(localPath), LocalPath))
             {
                 try
                 {
@@ -393,11 +391,18 @@ namespace SelsaRen.SourceControl.CLI
         /// <param name="recursive">if set to <c>true</c> recursive.</param>
         public void SetLocalPath(string localPath, bool recursive)
         {
-            string newLocalPath = PathHelper.Normalize(localPath, PathNormalizeType.ToLocal
-                                                                   | PathNormalizeType.EndBackSlash
-                                                                   | PathNormalizeType.FirstChar);
+            this.m_localPath = NormalizeLocalPath(localPath);
+        }
 
-            this.m_localPath = newLocalPath;
+        /// <summary>
+        /// Gets a local path in the form of the folder's own local path
+        /// </summary>
+        /// <param name="localPath">The local path.</param>
+        private static string NormalizeLocalPath(string localPath)
+        {
+            return PathHelper.Normalize(localPath, PathNormalizeType.ToLocal
+                                                   | PathNormalizeType.EndBackSlash
+                                                   | PathNormalizeType.FirstChar);
         }
 
         /// <summary>

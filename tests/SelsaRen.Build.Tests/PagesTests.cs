@@ -105,6 +105,7 @@ namespace SelsaRen.Build.Tests
             saved.ProjectType = ProjectType.BuildDatabase;
             saved.Options.DatabaseConnection = new MsSQLConnectionInfo { ServerName = "127.0.0.1,14330", DatabaseName = "Shop", TrustedConnection = false,
                 Login = "sa", Password = "Secret1", StoreEncryptedPassword = true };
+            saved.Options.SourceControlConnection.Password = "ScSecret9";
             saved.Save(file);
             StartWizard(ProjectType.BuildDatabase, "buildWizard", out BuildProject project);
 
@@ -112,6 +113,8 @@ namespace SelsaRen.Build.Tests
 
             MsSQLConnectionInfo connection = ProjectOptions.Instance.DatabaseConnection;
             Assert.Equal(new[] { "127.0.0.1,14330", "Shop", "sa", "Secret1" }, new[] { connection.ServerName, connection.DatabaseName, connection.Login, connection.Password });
+            Assert.Equal("ScSecret9", project.Options.SourceControlConnection.Password);
+            Assert.DoesNotContain("ScSecret9", File.ReadAllText(file));
         }
 
         [Fact]

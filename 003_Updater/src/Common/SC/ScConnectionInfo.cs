@@ -1,5 +1,6 @@
 using System.Data.Common;
 using System.Xml.Serialization;
+using SelsaRen.Common.Misc;
 using SelsaRen.Common.Shared;
 
 namespace SelsaRen.Common.SC
@@ -56,6 +57,15 @@ namespace SelsaRen.Common.SC
         public string Password { get; set; } = string.Empty;
 
         /// <summary>
+        /// Gets or sets the password as the project file keeps it, encrypted like the database password
+        /// </summary>
+        public string EncryptedPassword
+        {
+            get { return string.IsNullOrEmpty(Password) ? string.Empty : Crypto.Encrypt(Password); }
+            set { Password = string.IsNullOrEmpty(value) ? string.Empty : Crypto.Decrypt(value); }
+        }
+
+        /// <summary>
         /// Gets or sets the label to get; empty for the latest version
         /// </summary>
         public string Label { get; set; } = string.Empty;
@@ -107,6 +117,14 @@ namespace SelsaRen.Common.SC
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// Keeps the clear password out of the saved XML (<see cref="EncryptedPassword"/> holds it); an older file's is still read
+        /// </summary>
+        public bool ShouldSerializePassword()
+        {
+            return false;
+        }
 
         /// <summary>
         /// Takes the settings of another connection

@@ -1,6 +1,8 @@
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
+using SelsaRen.Build.Core;
+using SelsaRen.Build.Core.Enums;
 using Xunit;
 
 namespace SelsaRen.Build.Tests
@@ -27,6 +29,27 @@ namespace SelsaRen.Build.Tests
             {
                 Assert.Contains("CREATE TABLE dbo.Customer", reader.ReadToEnd());
             }
+        }
+
+        [Fact]
+        public void InstallerInformation_TextOnSeveralLinesCompilesIntoTheInstaller()
+        {
+            string folder = TestFolders.Create();
+            File.WriteAllText(Path.Combine(folder, "customer.sql"), "CREATE TABLE dbo.Customer (Id int PRIMARY KEY)\r\nGO\r\n");
+            string exe = Path.Combine(folder, "Sales.exe"), file = Path.Combine(folder, "sales.axbd");
+            var project = new BuildProject();
+            project.New();
+            project.ProjectType = ProjectType.BuildDatabase;
+            project.Options.SourceType = DataSourceType.ScriptsFolder;
+            project.Options.ScriptFolderPath = folder;
+            project.Options.OutputType = OutputType.NETExecutable;
+            project.Options.OutputFilePath = exe;
+            project.Options.PackDatabaseName = "Sales";
+            project.Options.PackageComments = "First line\r\nSecond line";
+            project.Save(file);
+
+            Assert.Equal(0, Startup.Main(new[] { "/pr:" + file }));
+            Assert.Equal("First line\r\nSecond line", Assembly.Load(File.ReadAllBytes(exe)).GetCustomAttribute<AssemblyDescriptionAttribute>().Description);
         }
     }
 }

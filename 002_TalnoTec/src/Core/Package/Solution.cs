@@ -153,7 +153,7 @@ namespace SelsaRen.Build.Core.Package
         /// </summary>
         private static string Literal(string text)
         {
-            return (text ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"");
+            return (text ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
+using SelsaRen.Build.Core;
 using SelsaRen.Common.Compress.GZip;
 using SelsaRen.Common.Dependency;
 using SelsaRen.Common.Scripting;
@@ -153,6 +154,15 @@ namespace SelsaRen.Build.Tests
             Assert.Equal(scripting.Objects.Select(o => o.Key + o.ExistsStatement), loaded.Objects.Select(o => o.Key + o.ExistsStatement));
             Assert.Equal(Create(scripting.Tables[1]), Create(loaded.Tables[1]));
             Assert.Equal("Team", loaded.ExProperties.Single().Value);
+        }
+
+        [Fact]
+        public void ASummaryGivenAsPlainTextIsListed()
+        {
+            var summaries = new SummaryCollection();
+            summaries.Add("Set database options");
+
+            Assert.Equal(new[] { "Set database options" }, summaries.GetSummariesList());
         }
 
         [Theory]

@@ -189,7 +189,7 @@ namespace SelsaRen.Build.Core
             m_maxSummary++;
             m_maxTop++;
 
-            Summaries.Add(m_maxSummary, summary);
+            Summaries.Add(m_maxSummary, new Summary(summary, string.Empty, null, null));
         }
 
         /// <summary>

@@ -206,7 +206,7 @@ namespace SelsaRen.Build.Tests
                 .Select(m => m.Value.Replace("\"", string.Empty)).Skip(1).ToArray();
         }
 
-        private static Scripting Load(string[] files)
+        internal static Scripting Load(string[] files)
         {
             Scripting scripting = new Scripting();
             scripting.Init(new MetadataSource(files));

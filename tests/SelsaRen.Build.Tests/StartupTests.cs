@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using SelsaRen.Build.Core;
 using SelsaRen.Build.UI.Forms;
 using Xunit;
 
@@ -126,6 +127,10 @@ namespace SelsaRen.Build.Tests
             Assert.Equal(positions, positions.OrderBy(p => p));
             Assert.Contains("VALUES (1, N'Ann')" + Environment.NewLine + "GO", text);
             Assert.DoesNotContain("INSERT INTO", File.ReadAllText(plain));
+            // given the data files instead of their folder, the helper finds the same scripts
+            string fromFiles = new StaticDataUpdaterHelper(PagesTests.Load(Directory.GetFiles(Path.Combine(folder, "Tables"))),
+                Directory.GetFiles(staticData), string.Empty, string.Empty).GenerateStaticDataScript();
+            Assert.InRange(fromFiles.IndexOf("INSERT INTO Sales.Customer"), 0, fromFiles.IndexOf("INSERT INTO Sales.Address"));
         }
     }
 }

@@ -205,6 +205,7 @@ namespace SelsaRen.Build.Core
         /// <returns></returns>
         private List<StaticDataObject> InitializeStaticObjectCollection(Scripting scripting, string[] staticDataFiles, string sourceControlDirectory, string scProject)
         {
+            folderPath = Path.GetDirectoryName(staticDataFiles.FirstOrDefault());
             List<string> unsortedFiles = StaticDataFilesSorter.GetFilesInDependencyOrder(scripting, staticDataFiles);
 
             return GetStaticDataObjectsInDependencyOrder(unsortedFiles, sourceControlDirectory, scProject);
